@@ -1,0 +1,80 @@
+using AdminHelperUI_Plus.API;
+using UnityEngine;
+
+namespace AdminHelperUI_Plus.UI.ManageWindows;
+
+/// <summary>
+/// Lists known players in columns, and clicking a name queues an unbind for that player.
+/// </summary>
+public static class DeleteUsersWindow
+{
+    public static void DrawDeleteUsersWindow(int windowID)
+    {
+        var userList = AdminHelpUIMenu.USERLIST;
+        // A null or empty list means no player list has arrived yet, so only a notice and a close
+        // button are shown.
+        if (userList == null || userList.Count == 0)
+        {
+            GUILayout.BeginVertical();
+            {
+                GUILayout.Space(30);
+                GUILayout.Label("请确认管理员资格后重新打开面板，正在加载玩家列表...", GUILayout.ExpandWidth(true));
+                GUILayout.FlexibleSpace();
+                if (Custom.CustomButton("关闭", GUILayout.ExpandWidth(true), GUILayout.Height(30)))
+                    AdminHelpUIMenu.ShowDeleteUserWindow = false;
+            }
+            GUILayout.EndVertical();
+            // Dragging is enabled only in this loading view.
+            GUI.DragWindow();
+            return;
+        }
+        
+        var usersPerRow = 25;
+        // Same layout as the ban window: 25 names per column, e.g. 26 users give 2 columns.
+        var numColumns = Mathf.Max(1, Mathf.CeilToInt(userList.Count / (float)usersPerRow));
+
+        GUILayout.BeginVertical();
+        {
+            GUILayout.Space(10);
+            GUILayout.BeginHorizontal();
+            {
+                for (var column = 0; column < numColumns; column++)
+                {
+                    GUILayout.BeginVertical(GUILayout.Width(150));
+                    {
+                        GUILayout.Space(10);
+                        var startIdx = column * usersPerRow;
+                        var endIdx = Mathf.Min(startIdx + usersPerRow, userList.Count);
+                        for (var i = startIdx; i < endIdx; i++)
+                        {
+                            // Removes the "user:" prefix and quotes, as the ban window does.
+                            var username = userList[i].Replace("user:", "");
+                            username = username.Trim('"', '\'');
+                            if (Custom.CustomButton(username, GUILayout.ExpandWidth(true), GUILayout.Height(25)))
+                            {
+                                // Goes through the chat message queue, unlike the ban window, and
+                                // the same text is logged.
+                                MessageService.EnqueueMessage(".unbindplayer " + username);
+                                Debug.Log(".unbindplayer " + username);
+                            }
+                            GUILayout.Space(5);
+                        }
+                    }
+                    GUILayout.EndVertical();
+                    if (column < numColumns - 1)
+                        GUILayout.Space(10);
+                }
+            }
+            GUILayout.EndHorizontal();
+            GUILayout.Space(10);
+            GUILayout.BeginVertical();
+            {
+                GUILayout.FlexibleSpace();
+                if (Custom.CustomButton("关闭", GUILayout.ExpandWidth(true), GUILayout.Width(150), GUILayout.Height(25)))
+                    AdminHelpUIMenu.ShowDeleteUserWindow = false;
+            }
+            GUILayout.EndVertical();
+        }
+        GUILayout.EndVertical();
+    }
+}

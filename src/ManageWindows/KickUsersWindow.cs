@@ -1,0 +1,86 @@
+using System;
+using Engine.Console;
+using AdminHelperUI_Plus.API;
+using UnityEngine;
+
+namespace AdminHelperUI_Plus.UI.ManageWindows;
+
+/// <summary>
+/// Draws the same 25-per-column player grid as the join window, but a click kicks the named player
+/// through the console.
+/// </summary>
+public static class KickUsersWindow {
+    /// <summary>
+    /// Despite its name, this constant holds the kick command. The trailing space separates the
+    /// command from the player name appended after it.
+    /// </summary>
+    private const string BAN_COMMAND = "kick ";
+
+    public static void DrawKickUsersWindow(int windowID) {
+        // 检查列表是否已加载完成
+        if(AdminHelpUIMenu.USERLIST == null || AdminHelpUIMenu.USERLIST.Count == 0) {
+            GUILayout.BeginVertical();
+            GUILayout.Space(30);
+            GUILayout.Label("请确认管理员资格后重新打开面板，正在加载玩家列表...", GUILayout.ExpandWidth(true));
+            // 关闭
+            GUILayout.FlexibleSpace();
+            if(Custom.CustomButton("关闭", GUILayout.ExpandWidth(true), GUILayout.Height(30f))) {
+                AdminHelpUIMenu.ShowKickUserWindow = false;
+            }
+            GUILayout.EndVertical();
+            GUI.DragWindow();
+            return;
+        }
+
+        // Column count is the name count divided by 25, rounded up, with a minimum of 1. For
+        // example, 26 names give 2 columns.
+        int totalPages = Math.Max(1, (int)Math.Ceiling(AdminHelpUIMenu.USERLIST.Count / 25f));
+
+        GUILayout.BeginVertical();
+        GUILayout.Space(10f);
+        GUILayout.BeginHorizontal();
+
+        // 生成所有列
+        for(int i = 0; i < totalPages; i++) {
+            GUILayout.BeginVertical(GUILayout.Width(150));
+            GUILayout.Space(10f);
+
+            // 计算当前列表的范围
+            int start = i * 25;
+            int end = Math.Min(start + 25, AdminHelpUIMenu.USERLIST.Count);
+
+            for(int j = start; j < end; j++) {
+                // The "user:" prefix and surrounding quotes are removed before the name is shown
+                // and appended to the kick command.
+                string playerName = AdminHelpUIMenu.USERLIST[j].Replace("user:", "");
+                playerName = playerName.Trim('"', '\'');  // 清理引号
+                if(Custom.CustomButton(playerName, GUILayout.ExpandWidth(true), GUILayout.Height(25f))) {
+                    // 执行踢出玩家命令
+                    Engine.Console.StunConsole.Commands.TryCommand(BAN_COMMAND + playerName, false);
+                }
+                GUILayout.Space(5f);  // 列表间距
+            }
+
+            GUILayout.EndVertical();
+
+            // 添加垂直分隔空间（除最后一列外才添加）
+            if(i < totalPages - 1)
+                GUILayout.Space(10f);
+        }
+
+        GUILayout.EndHorizontal();
+
+        // 添加间距
+        GUILayout.Space(10f);
+
+        // 关闭
+        GUILayout.BeginVertical();
+        GUILayout.FlexibleSpace();
+        if(Custom.CustomButton("关闭", GUILayout.ExpandWidth(true), GUILayout.Width(150f), GUILayout.Height(25f))) {
+            AdminHelpUIMenu.ShowKickUserWindow = false;
+        }
+        GUILayout.EndVertical();
+
+        GUILayout.EndVertical();
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using AdminHelperUI_Plus.API;
+using UnityEngine;
+
+namespace AdminHelperUI_Plus.UI.ManageWindows;
+
+/// <summary>
+/// Draws the player grid for killing a player. Unlike join and kick, the command goes through
+/// MessageService as a chat-style ".killplayer" message rather than the console.
+/// </summary>
+public static class KillUsersWindow {
+    public static void DrawKillUsersWindow(int windowID) {
+        // 检查列表是否已加载完成
+        if(AdminHelpUIMenu.USERLIST == null || AdminHelpUIMenu.USERLIST.Count == 0) {
+            GUILayout.BeginVertical();
+            GUILayout.Space(30);
+            GUILayout.Label("请确认管理员资格后重新打开面板，正在加载玩家列表...", GUILayout.ExpandWidth(true));
+            // 关闭
+            GUILayout.FlexibleSpace();
+            if(Custom.CustomButton("关闭", GUILayout.ExpandWidth(true), GUILayout.Height(30f))) {
+                AdminHelpUIMenu.ShowKillUserWindow = false;
+            }
+            GUILayout.EndVertical();
+            GUI.DragWindow();
+            return;
+        }
+
+        // The result is at least one column. For example, 75 names give exactly 3 full columns of
+        // 25.
+        int totalPages = Math.Max(1, (int)Math.Ceiling(AdminHelpUIMenu.USERLIST.Count / 25f));
+
+        GUILayout.BeginVertical();
+        GUILayout.Space(10f);
+        GUILayout.BeginHorizontal();
+
+        // 生成所有列
+        for(int i = 0; i < totalPages; i++) {
+            GUILayout.BeginVertical(GUILayout.Width(150));
+            GUILayout.Space(10f);
+
+            // 计算当前列表的范围
+            int start = i * 25;
+            int end = Math.Min(start + 25, AdminHelpUIMenu.USERLIST.Count);
+
+            for(int j = start; j < end; j++) {
+                // The name is stripped of "user:" and quotes so the queued message carries only
+                // the bare player name.
+                string playerName = AdminHelpUIMenu.USERLIST[j].Replace("user:", "");
+                playerName = playerName.Trim('"', '\'');  // 清理引号
+                if(Custom.CustomButton(playerName, GUILayout.ExpandWidth(true), GUILayout.Height(25f))) {
+                    // 发送击杀命令
+                    MessageService.EnqueueMessage(".killplayer " + playerName);
+                }
+                GUILayout.Space(5f);  // 列表间距
+            }
+
+            GUILayout.EndVertical();
+
+            // 添加垂直分隔空间（除最后一列外才添加）
+            if(i < totalPages - 1)
+                GUILayout.Space(10f);
+        }
+
+        GUILayout.EndHorizontal();
+
+        // 添加间距
+        GUILayout.Space(10f);
+
+        // 关闭
+        GUILayout.BeginVertical();
+        GUILayout.FlexibleSpace();
+        if(Custom.CustomButton("关闭", GUILayout.ExpandWidth(true), GUILayout.Width(150f), GUILayout.Height(25f))) {
+            AdminHelpUIMenu.ShowKillUserWindow = false;
+        }
+        GUILayout.EndVertical();
+
+        GUILayout.EndVertical();
+    }
+}

@@ -1,0 +1,67 @@
+using AdminHelperUI_Plus.API;
+using UnityEngine;
+using static UnityEngine.GUILayout;
+
+namespace AdminHelperUI_Plus.UI.ManageWindows;
+
+using static API.Custom;
+
+/// <summary>
+/// Lists every online player as a button and queues an unlock chat command for the one clicked.
+/// </summary>
+public static class UnlockWindow
+{
+    public static void DrawUnlockWindow(int windowID)
+    {
+        var users = AdminHelpUIMenu.USERLIST;
+        
+        if (users is null || users.Count == 0)
+        {
+            BeginVertical();
+            Space(30);
+            Label("请确认管理员资格后重新打开面板，正在加载玩家列表...", ExpandWidth(true));
+            FlexibleSpace();
+            if (CustomButton("关闭", ExpandWidth(true), Height(30)))
+                AdminHelpUIMenu.ShowUnlockWindow = false;
+            EndVertical();
+            GUI.DragWindow();
+            return;
+        }
+        
+        // Players are split into columns of 25, so 26 players give two columns and 51 give three.
+        var columns = Mathf.Max(1, Mathf.CeilToInt(users.Count / 25f));
+            
+        BeginVertical();
+        Space(10);
+        BeginHorizontal();
+        for (int col = 0; col < columns; col++)
+        {
+            BeginVertical(Width(150));
+            Space(10);
+            int startIndex = col * 25;
+            int endIndex = Mathf.Min(startIndex + 25, users.Count);
+            for (int i = startIndex; i < endIndex; i++)
+            {
+                // Strips the "user:" prefix and any quotes so the name can go straight into the
+                // command text.
+                string btnName = users[i].Replace("user:", "");
+                btnName = btnName.Trim('"', '\'');
+                if (CustomButton(btnName, ExpandWidth(true), Height(25)))
+                    MessageService.EnqueueMessage(".unlock " + btnName);
+                Space(5);
+            }
+            EndVertical();
+            // Spacing goes only between columns, never after the last one.
+            if (col < columns - 1) Space(10);
+        }
+        EndHorizontal();
+        
+        Space(10);
+        BeginVertical();
+        FlexibleSpace();
+        if (CustomButton("关闭", ExpandWidth(true), Width(150), Height(25))) 
+            AdminHelpUIMenu.ShowUnlockWindow = false;
+        EndVertical();
+        EndVertical();
+    }
+}

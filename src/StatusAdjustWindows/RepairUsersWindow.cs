@@ -1,0 +1,93 @@
+using UnityEngine;
+using AdminHelperUI_Plus.APIS;
+using AdminHelperUI_Plus.API;
+
+namespace AdminHelperUI_Plus.UI.StatusAdjustWindows;
+
+public static class RepairUsersWindow
+{
+
+    public static void DrawRepairUsersWindow(int windowID)
+    {
+        // Read every frame, so the columns follow changes to the shared list.
+        var temps = AdminHelpUIMenu.USERLIST;
+
+        // An empty or missing list shows a loading notice; the window can be dragged only in this
+        // state.
+        if (temps == null || temps.Count == 0)
+        {
+            GUILayout.BeginVertical();
+            GUILayout.Space(30);
+            GUILayout.Label("请确认管理员资格后重新打开面板，正在加载玩家列表...", GUILayout.ExpandWidth(expand: true));
+            GUILayout.FlexibleSpace();
+            if (Custom.CustomButton("关闭", GUILayout.ExpandWidth(expand: true), GUILayout.Height(30)))
+            {
+                AdminHelpUIMenu.ShowRepairUserWindow = false;
+            }
+            GUILayout.EndVertical();
+            GUI.DragWindow();
+        }
+        else
+        {
+            // Columns of 25 players each; 26 players give 2 columns of 25 and 1.
+            int pageCount = Mathf.Max(1, Mathf.CeilToInt(temps.Count / 25f));
+
+            GUILayout.BeginVertical();
+
+            GUILayout.Space(10); 
+
+            GUILayout.BeginHorizontal();
+
+            for (int page = 0; page < pageCount; page++)
+            {
+                GUILayout.BeginVertical(GUILayout.Width(150));
+                GUILayout.Space(10);
+
+                int startIndex = page * 25;
+                // Clamped so the last column ends at the list end.
+                int endIndex = Mathf.Min(startIndex + 25, temps.Count);
+
+                for (int i = startIndex; i < endIndex; i++)
+                {
+                    // Strips the "user:" prefix and quotes so the bare name goes into the chat
+                    // command.
+                    string tempName = temps[i].Replace("user:", "");
+                    tempName = tempName.Trim('"', '\'');
+                    string title = $"{tempName}";
+
+                    if (Custom.CustomButton(title, GUILayout.ExpandWidth(true), GUILayout.Height(25)))
+                    {
+                        //以下是发送聊天栏文本的代码
+                        MessageService.EnqueueMessage(".gear repair " + tempName);
+                    }
+
+                    // 添加小间距
+                    GUILayout.Space(5);
+                }
+
+                GUILayout.EndVertical();
+
+                if (page < pageCount - 1)
+                {
+                    // 添加列与列之间的较大间距
+                    GUILayout.Space(10);
+                }
+            }
+
+            GUILayout.EndHorizontal();
+            GUILayout.Space(10);
+
+            GUILayout.EndVertical();
+
+
+
+            GUILayout.BeginVertical();
+            GUILayout.FlexibleSpace();
+            if (Custom.CustomButton("关闭", GUILayout.ExpandWidth(expand: true), GUILayout.Width(150), GUILayout.Height(25)))
+            {
+                AdminHelpUIMenu.ShowRepairUserWindow = false;
+            }
+            GUILayout.EndVertical();
+        }
+    }
+}
