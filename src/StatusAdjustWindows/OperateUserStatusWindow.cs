@@ -1,10 +1,8 @@
 using System.Linq;
 using System.Collections.Generic;
 using UnityEngine;
-using AdminHelperUI_Plus.APIS;
 using AdminHelperUI_Plus.API;
 using Unity.Collections;
-using BepInEx.Unity.IL2CPP.Utils;
 
 namespace AdminHelperUI_Plus.UI.StatusAdjustWindows;
 

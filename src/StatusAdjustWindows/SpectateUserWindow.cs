@@ -1,5 +1,4 @@
 using UnityEngine;
-using AdminHelperUI_Plus.APIS;
 using AdminHelperUI_Plus.API;
 
 namespace AdminHelperUI_Plus.UI.StatusAdjustWindows;

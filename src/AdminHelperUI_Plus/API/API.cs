@@ -83,7 +83,7 @@ public static class GUILayoutScrollAPI
         GUI.BeginGroup(r);
     }
 
-    public static Rect GetRect(float itemHeight)
+    public static Rect GetRect(float itemHeight = 30f)
     {
         // Group-local y shifted up by the offset; the group clips rows outside the view.
         float y = _contentHeight - _current.Offset;

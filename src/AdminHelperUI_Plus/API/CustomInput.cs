@@ -1,6 +1,3 @@
-using ProjectM.Tiles;
-using ProjectM.UI;
-using Steamworks;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,7 +26,7 @@ namespace AdminHelperUI_Plus.API
         /// </summary>
         private static readonly Dictionary<string, InputState> _inputStates = [];
         private const int MaxStates = 128;
-        public static string DrawInputField(string id, string placeholder, string defaultValue, int height, int width)
+        public static string DrawInputField(string id, string placeholder, string defaultValue, int height = 25, int width = 60)
         {
             if (!_inputStates.TryGetValue(id, out var state))
             {
