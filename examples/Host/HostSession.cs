@@ -106,7 +106,8 @@ public static class HostSession
         return true;
     }
 
-    private static string Normal(string text) => Regex.Replace(text.Trim(), @"\s+", " ");
+    /// <summary>White space folded, and the caret of a focused text field left out.</summary>
+    private static string Normal(string text) => Regex.Replace(text.Trim(), @"\s+", " ").TrimEnd('|');
 
     public static void PrintScreen()
     {

@@ -67,7 +67,7 @@ public static class BloodTypesWindow
         GUILayout.Space(10);
         if (Custom.CustomButton("腐蚀"))
         {
-            StunConsole.Commands.TryCommand("ConsumeBlood BloodType_Corruption");
+            StunConsole.Commands.TryCommand("ConsumeBlood BloodType_Corrupted");
         }
 
         GUILayout.Space(10);

@@ -1,5 +1,8 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using AdminHelperUI_Plus.API;
 using AdminHelperUI_Plus;
 using Engine.Console;
 using Host;
@@ -29,6 +32,8 @@ public abstract class ModTest
         Run("users " + string.Join(" ", players), "connect 1 2 3", "disconnect", "connect 1 2 3");
         Console.Clear();
         Chat.Clear();
+        // Text fields start from their defaults, as in a fresh game.
+        ((IDictionary)typeof(CustomInput).GetField("_inputStates", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
     }
 
     protected static List<string> Console => StunConsole.Commands.History;
