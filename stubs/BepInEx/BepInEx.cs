@@ -9,10 +9,8 @@ namespace BepInEx
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class BepInPlugin : Attribute
     {
-        public BepInPlugin(string GUID, string Name, string Version) { this.GUID = GUID; this.Name = Name; this.Version = Version; }
-        public string GUID { get; }
+        public BepInPlugin(string GUID, string Name, string Version) { this.Name = Name; }
         public string Name { get; }
-        public string Version { get; }
     }
 }
 
@@ -23,7 +21,6 @@ namespace BepInEx.Logging
         public ManualLogSource(string sourceName) { SourceName = sourceName; }
         public string SourceName { get; }
         public void LogInfo(object data) => Console.WriteLine($"[Info   :{SourceName}] {data}");
-        public void LogError(object data) => Console.WriteLine($"[Error  :{SourceName}] {data}");
     }
 }
 
@@ -31,14 +28,7 @@ namespace BepInEx.Configuration
 {
     public sealed class ConfigEntry<T>
     {
-        internal ConfigEntry(string section, string key, T defaultValue, string description)
-        {
-            Section = section; Key = key; DefaultValue = defaultValue; Description = description; Value = defaultValue;
-        }
-        public string Section { get; }
-        public string Key { get; }
-        public T DefaultValue { get; }
-        public string Description { get; }
+        internal ConfigEntry(T defaultValue) { Value = defaultValue; }
         public T Value { get; set; }
     }
 
@@ -50,7 +40,7 @@ namespace BepInEx.Configuration
         public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, string description)
         {
             if (_entries.TryGetValue((section, key), out object entry)) return (ConfigEntry<T>)entry;
-            var created = new ConfigEntry<T>(section, key, defaultValue, description);
+            var created = new ConfigEntry<T>(defaultValue);
             _entries[(section, key)] = created;
             return created;
         }

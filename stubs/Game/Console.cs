@@ -33,7 +33,6 @@ namespace Engine.Console.GameEngineImplementation
 {
     public sealed class AutoCompletionSuggestion
     {
-        public string Suggestion;
         public string SuggestionDescription;
     }
 
@@ -55,7 +54,7 @@ namespace Engine.Console.GameEngineImplementation
             var result = new AutoCompletionSuggestions();
             if ("user".StartsWith(argument, StringComparison.Ordinal))
                 foreach (string player in GameServer.Players)
-                    result.Suggestions.Add(new AutoCompletionSuggestion { Suggestion = player, SuggestionDescription = $"user:\"{player}\"" });
+                    result.Suggestions.Add(new AutoCompletionSuggestion { SuggestionDescription = $"user:\"{player}\"" });
             return result;
         }
     }

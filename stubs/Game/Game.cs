@@ -69,7 +69,6 @@ namespace ProjectM.Network
 
     public struct FromCharacter
     {
-        public Entity User;
         public Entity Character;
     }
 

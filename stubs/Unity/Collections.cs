@@ -6,13 +6,12 @@ namespace Unity.Collections
 {
     public enum Allocator { None, Temp, TempJob, Persistent }
 
-    public struct NativeArray<T> : IDisposable
+    public struct NativeArray<T>
     {
         private readonly T[] _items;
         internal NativeArray(T[] items) { _items = items; }
         public int Length => _items.Length;
         public T this[int index] => _items[index];
-        public void Dispose() { }
     }
 
     /// <summary>A string of at most 509 UTF-8 bytes, stored inline.</summary>

@@ -6,6 +6,5 @@ namespace Unity.Mathematics
         public float x, y, z;
         public float3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public static implicit operator float3(UnityEngine.Vector3 v) => new(v.x, v.y, v.z);
-        public override string ToString() => $"float3({x}f, {y}f, {z}f)";
     }
 }

@@ -43,21 +43,17 @@ namespace UnityEngine
 
     public class GUIStyle
     {
-        public GUIStyleState normal = new(), hover = new(), active = new();
-        public RectOffset padding = new(), margin = new();
+        public GUIStyleState normal = new(), hover = new();
+        public RectOffset padding = new();
         public TextAnchor alignment;
-        public int fontSize;
         public bool wordWrap;
         public GUIStyle() { }
         public GUIStyle(GUIStyle other)
         {
             normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background };
             hover = new GUIStyleState { textColor = other.hover.textColor, background = other.hover.background };
-            active = new GUIStyleState { textColor = other.active.textColor, background = other.active.background };
             padding = new RectOffset(other.padding.left, other.padding.right, other.padding.top, other.padding.bottom);
-            margin = new RectOffset(other.margin.left, other.margin.right, other.margin.top, other.margin.bottom);
             alignment = other.alignment;
-            fontSize = other.fontSize;
             wordWrap = other.wordWrap;
         }
     }
