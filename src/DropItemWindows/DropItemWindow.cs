@@ -17,12 +17,13 @@ public static class DropItemWindow
         Custom.CustomHeader("清除半径：");
         string radius = CustomInput.DrawInputField("DropItemRadius", "半径", "10", 25, 60);
         GUILayout.EndHorizontal();
-        GUILayout.BeginHorizontal();
         // 半径不是整数时不发送
-        if (Custom.CustomButton("清除范围内掉落物") && int.TryParse(radius, out int r))
+        bool isRadius = int.TryParse(radius, out int r);
+        GUILayout.BeginHorizontal();
+        if (Custom.CustomButton("清除范围内掉落物") && isRadius)
             MessageService.EnqueueMessage($".dropitems clear {r}");
-        if (Custom.CustomButton("清除范围内碎片") && int.TryParse(radius, out int shardRadius))
-            MessageService.EnqueueMessage($".dropitems clearshards {shardRadius}");
+        if (Custom.CustomButton("清除范围内碎片") && isRadius)
+            MessageService.EnqueueMessage($".dropitems clearshards {r}");
         GUILayout.EndHorizontal();
         GUILayout.EndVertical();
         GUILayout.Space(10);

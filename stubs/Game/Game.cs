@@ -23,7 +23,7 @@ namespace ProjectM
         public static List<string> Chat { get; } = new();
         public static World Client { get; private set; }
 
-        public static World Connect(float3 position)
+        public static void Connect(float3 position)
         {
             Disconnect();
             var world = new World("Client_0");
@@ -32,7 +32,6 @@ namespace ProjectM
             em.SetComponentData(character, new LocalToWorld { Position = position });
             world.Systems.Add(() => SendNetworkEvents(em));
             Client = world;
-            return world;
         }
 
         public static void Disconnect()
