@@ -60,11 +60,11 @@ public static class OperateUserStatusWindow
     };
 
     /// <summary>
-    /// Built once when the class is first used, so players who join later do not appear in these
-    /// combo boxes until the process restarts; the "user:" prefix and surrounding quotes are
-    /// stripped the same way as in the list windows.
+    /// Built from USERLIST on every use, so players who join later appear in these combo boxes,
+    /// and no player is listed while the list is not loaded; the "user:" prefix and surrounding
+    /// quotes are stripped the same way as in the list windows.
     /// </summary>
-    private static readonly string[] user_list = AdminHelpUIMenu.USERLIST.Select(user => user.Replace("user:", "").Trim('"', '\'')).ToArray();
+    private static string[] user_list => AdminHelpUIMenu.USERLIST?.Select(user => user.Replace("user:", "").Trim('"', '\'')).ToArray() ?? [];
     private static readonly string[] status_list = StatusDict.Keys.ToArray();
     private static readonly string[] num_value_list = NumValueDict.Keys.ToArray();
 

@@ -63,5 +63,10 @@ public class ManageTests : ModTest
         Assert.Equal(200, Window(swap).Rect.height);
         Click($"{swap} / 交换");
         Assert.Equal(new[] { ".swapplayers Alice Bob" }, Chat);
+
+        // Opened before the player list has loaded: the window still draws.
+        Run("disconnect", "key F1");
+        Click($"{Main} / 管理功能面板 ▶", $"{Panel} / 交换玩家角色 ▶");
+        Assert.Contains("交换", Texts(swap));
     }
 }

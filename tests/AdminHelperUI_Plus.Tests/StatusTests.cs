@@ -48,5 +48,11 @@ public class StatusTests : ModTest
         Fill(window, "0", "100000");
         Click($"{window} / 应用数值调整", $"{window} / 清除数值调整", $"{window} / 列出", $"{window} / 显示");
         Assert.Equal(new[] { ".boost Noaggro Carol", ".boost h 100000 Alice", ".boost ras Alice", ".boost players", ".boost state Alice" }, Chat);
+
+        // A player who joins later can be picked once the window is opened again.
+        Chat.Clear();
+        Run("users Alice Bob Carol Dave");
+        Click($"{window} / 关闭", $"{Panel} / 调整玩家属性状态 ▶", $"{window} / Carol", $"{window} / Dave", $"{window} / 增加/去除状态");
+        Assert.Equal(new[] { ".boost Noaggro Dave" }, Chat);
     }
 }
