@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using AdminHelperUI_Plus.Data;
 using AdminHelperUI_Plus.API;
 using AdminHelperUI_Plus.UI.ManageWindows;
@@ -831,10 +832,11 @@ namespace AdminHelperUI_Plus.UI
             if (Input.GetKeyDown(Config.BuildKey.Value))
             {
                 float3 local_Position = PlayerPosition.GetLocalPlayerPosition();
-                // The offset comes from the hotkey window's text field. If that text does not
-                // parse as a float, the default of 3 is used. Example: player y 10 with "2.5"
-                // gives 12.5; with empty or invalid text it gives 13.
-                if (float.TryParse(HotKeyWindows.HotKeyWindow.Hight, out float height))
+                // The offset comes from the hotkey window's text field, read with a dot as the
+                // decimal point whatever the system's culture. If that text does not parse as a
+                // float, the default of 3 is used. Example: player y 10 with "2.5" gives 12.5;
+                // with empty or invalid text it gives 13.
+                if (float.TryParse(HotKeyWindows.HotKeyWindow.Hight, NumberStyles.Float, CultureInfo.InvariantCulture, out float height))
                 {
                     local_Position.y = local_Position.y + height;
                 }
@@ -842,9 +844,9 @@ namespace AdminHelperUI_Plus.UI
                 {
                     local_Position.y = local_Position.y + 3;
                 }
-                // The coordinates are formatted into the console command text. The command is only
-                // attempted; its outcome is not checked here.
-                StunConsole.Commands.TryCommand($"Teleport ClosestUnitToCursor WorldPosition {local_Position.x} {local_Position.y} {local_Position.z}");
+                // The coordinates are formatted into the console command text, with a dot as the
+                // decimal point. The command is only attempted; its outcome is not checked here.
+                StunConsole.Commands.TryCommand(FormattableString.Invariant($"Teleport ClosestUnitToCursor WorldPosition {local_Position.x} {local_Position.y} {local_Position.z}"));
             }
 
             // 处理消息队列

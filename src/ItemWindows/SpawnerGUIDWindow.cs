@@ -25,10 +25,9 @@ public static class SpawnerGUIDWindow
         GUILayout.Space(20);
         if (Custom.CustomButton("生成", GUILayout.Width(100)))
         {
-            if (string.IsNullOrWhiteSpace(guidCodeInput)) return;
-            // Nothing is sent unless the amount parses as an int. The item code is sent exactly as
-            // typed, so code 123 with amount "5" queues ".give 123 5".
-            if (Parser.Int.TryParse(amountInput, out var amountInt))
+            // Nothing is sent while the code is blank or unless the amount parses as an int. The
+            // item code is sent exactly as typed, so code 123 with amount "5" queues ".give 123 5".
+            if (!string.IsNullOrWhiteSpace(guidCodeInput) && Parser.Int.TryParse(amountInput, out var amountInt))
             {
                 MessageService.EnqueueMessage($".give {guidCodeInput} {amountInt}");
             }

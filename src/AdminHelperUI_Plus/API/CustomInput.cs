@@ -41,9 +41,10 @@ namespace AdminHelperUI_Plus.API
                 state.LastUsed = Environment.TickCount64;
             }
 
-            state.CaretTimer += Time.unscaledDeltaTime;
-            // Toggles every half second of real time, so the caret blinks at 1 Hz even when the
-            // game's time scale is zero.
+            // Advanced on the repaint pass alone, which comes once a frame. Toggles every half
+            // second of real time, so the caret blinks at 1 Hz even when the game's time scale is
+            // zero.
+            if (Event.current.type == EventType.Repaint) state.CaretTimer += Time.unscaledDeltaTime;
             if (state.CaretTimer >= 0.5f)
             {
                 state.CaretVisible = !state.CaretVisible;
@@ -66,9 +67,7 @@ namespace AdminHelperUI_Plus.API
             {
                 if (state != null && state.Focused && state.CaretVisible)
                     content += "|";
-                // This modifies the shared skin label style, so every later GUI.Label in the skin
-                // draws with left alignment and 6 px padding.
-                GUIStyle style = GUI.skin.label;
+                GUIStyle style = new GUIStyle(GUI.skin.label);
                 style.alignment = TextAnchor.MiddleLeft;
                 style.padding.left = 6;
                 GUI.Label(rect, content, style);
@@ -76,10 +75,14 @@ namespace AdminHelperUI_Plus.API
 
             if (Event.current.type == EventType.MouseDown)
             {
-                // Any mouse-down event clears focus when it lands outside this box, so clicking
-                // one field unfocuses the others.
+                // Any mouse-down event clears focus when it lands outside this box, and a click
+                // inside it unfocuses every other field, drawn before or after this one.
                 state.Focused = rect.Contains(Event.current.mousePosition);
-                if (state.Focused) Event.current.Use();
+                if (state.Focused)
+                {
+                    foreach (var other in _inputStates.Values) other.Focused = other == state;
+                    Event.current.Use();
+                }
             }
 
             if (state.Focused && Event.current.type == EventType.KeyDown)
