@@ -48,7 +48,7 @@ namespace AdminHelperUI_Plus.UI
         private const int MONSTER_SPAWNER_WINDOW_ID = 10019;
         private const int MONSTER_WINDOW_ID = 100191;
         private const int VBLOOD_WINDOW_ID = 100192;
-        private const int SPAWNER_HOUSE_WINDOW_ID = 100193;
+        private const int SPAWNER_HORSE_WINDOW_ID = 100193;
         private const int SERVANT_WINDOW_ID = 10020;
         private const int CONVERT_RECT_ID = 100201;
         private const int PERFECT_RECT_ID = 100202;
@@ -102,8 +102,8 @@ namespace AdminHelperUI_Plus.UI
         private const float HOTKEY_WINDOW_WIDTH = 200f;
         private const float HOTKEY_WINDOW_HEIGHT = 565f;
         // 血族类型窗口
-        private const float BLOCK_TYPE_WINDOW_WIDTH = 180f;
-        private const float BLOCK_TYPE_WINDOW_HEIGHT = 465f;
+        private const float BLOOD_TYPE_WINDOW_WIDTH = 180f;
+        private const float BLOOD_TYPE_WINDOW_HEIGHT = 465f;
         // 传送功能面板尺寸
         private const float TELEPORT_WINDOW_WIDTH = 200f;
         // 入侵事件窗口尺寸
@@ -121,8 +121,8 @@ namespace AdminHelperUI_Plus.UI
         private const float VBLOOD_WINDOW_WIDTH = 200f;
         private const float VBLOOD_WINDOW_HEIGHT = 800f;
         // 生成马窗口
-        private const float SPAWNER_HOUSE_WINDOW_WIDTH = 600f;
-        private const float SPAWNER_HOUSE_WINDOW_HEIGHT = 180f;
+        private const float SPAWNER_HORSE_WINDOW_WIDTH = 600f;
+        private const float SPAWNER_HORSE_WINDOW_HEIGHT = 180f;
         // 生成混合血瓶窗口
         private const float MIXT_BLOOD_WINDOW_WIDTH = 800f;
         // 生成指定词条武器
@@ -298,8 +298,8 @@ namespace AdminHelperUI_Plus.UI
         private static Rect _BloodTypeWindow = new(
             _manageRect.x + MANAGE_WINDOW_WIDTH + WINDOW_SPACING,
             _windowRect.y,
-           BLOCK_TYPE_WINDOW_WIDTH,
-           BLOCK_TYPE_WINDOW_HEIGHT);
+           BLOOD_TYPE_WINDOW_WIDTH,
+           BLOOD_TYPE_WINDOW_HEIGHT);
         private static Rect _WayPointWindow = new(
            _teleportRect.x + TELEPORT_WINDOW_WIDTH + WINDOW_SPACING,
            _windowRect.y,
@@ -380,8 +380,8 @@ namespace AdminHelperUI_Plus.UI
         private static Rect _SpawnerHorseWindow = new(
            _monsterSpawnerRect.x + MONSTER_SPAWNER_WINDOW_WIDTH + WINDOW_SPACING,
            _windowRect.y,
-           SPAWNER_HOUSE_WINDOW_WIDTH,
-           SPAWNER_HOUSE_WINDOW_HEIGHT);
+           SPAWNER_HORSE_WINDOW_WIDTH,
+           SPAWNER_HORSE_WINDOW_HEIGHT);
         private static Rect _PrisonerGruelWindow = new(
            _servantRect.x + SERVANT_WINDOW_WIDTH + WINDOW_SPACING,
            _windowRect.y,
@@ -679,7 +679,7 @@ namespace AdminHelperUI_Plus.UI
                 }
                 if (ShowSpawnerHorseWindow)
                 {
-                    _SpawnerHorseWindow = GUI.Window(SPAWNER_HOUSE_WINDOW_ID, _SpawnerHorseWindow, new Action<int>(MonsterSpawnerWindows.SpawnerHorseWindow.DrawSpawnerHorseWindow), "马生成功能面板", MenuTheme.WindowStyle);
+                    _SpawnerHorseWindow = GUI.Window(SPAWNER_HORSE_WINDOW_ID, _SpawnerHorseWindow, new Action<int>(MonsterSpawnerWindows.SpawnerHorseWindow.DrawSpawnerHorseWindow), "马生成功能面板", MenuTheme.WindowStyle);
                 }
             }
             if (Servant_UI_Show)
@@ -1124,7 +1124,7 @@ namespace AdminHelperUI_Plus.UI
                 {
                     _SpawnerHorseWindow.x = _monsterSpawnerRect.x + _monsterSpawnerRect.width + WINDOW_SPACING;
                     _SpawnerHorseWindow.y = _windowRect.y;
-                    _SpawnerHorseWindow = new(_SpawnerHorseWindow.x, _SpawnerHorseWindow.y, SPAWNER_HOUSE_WINDOW_WIDTH, SPAWNER_HOUSE_WINDOW_HEIGHT);
+                    _SpawnerHorseWindow = new(_SpawnerHorseWindow.x, _SpawnerHorseWindow.y, SPAWNER_HORSE_WINDOW_WIDTH, SPAWNER_HORSE_WINDOW_HEIGHT);
                 }
             }
             // 仆从、囚犯管理面板及其子面板
@@ -1138,49 +1138,49 @@ namespace AdminHelperUI_Plus.UI
                     // 仅在矩形未初始化时设置值
                     if (_ConvertRect.width <= 0 || _ConvertRect.height <= 0)
                     {
-                        _ConvertRect = new(ITEM_SPAWNER_WINDOW_HEIGHT, 20, CONVERT_RECT_WIDTH, CONVERT_RECT_HEIGHT);
+                        _ConvertRect = new(420f, 20, CONVERT_RECT_WIDTH, CONVERT_RECT_HEIGHT);
                     }
                 }
                 if (ShowPerfectRect)
                 {
                     if (_PerfectRect.width <= 0 || _PerfectRect.height <= 0)
                     {
-                        _PerfectRect = new(ITEM_SPAWNER_WINDOW_HEIGHT, 20, PERFECT_RECT_WIDTH, PERFECT_RECT_HEIGHT);
+                        _PerfectRect = new(420f, 20, PERFECT_RECT_WIDTH, PERFECT_RECT_HEIGHT);
                     }
                 }
                 if (ShowAddRect)
                 {
                     if (_AddRect.width <= 0 || _AddRect.height <= 0)
                     {
-                        _AddRect = new(ITEM_SPAWNER_WINDOW_HEIGHT, 20, ADD_RECT_WIDTH, ADD_RECT_HEIGHT);
+                        _AddRect = new(420f, 20, ADD_RECT_WIDTH, ADD_RECT_HEIGHT);
                     }
                 }
                 if (ShowChangeRect)
                 {
                     if (_ChangeRect.width <= 0 || _ChangeRect.height <= 0)
                     {
-                        _ChangeRect = new(ITEM_SPAWNER_WINDOW_HEIGHT, 20, CHANGE_RECT_WIDTH, CHANGE_RECT_HEIGHT);
+                        _ChangeRect = new(420f, 20, CHANGE_RECT_WIDTH, CHANGE_RECT_HEIGHT);
                     }
                 }
                 if (ShowHealRect)
                 {
                     if (_HealRect.width <= 0 || _HealRect.height <= 0)
                     {
-                        _HealRect = new(ITEM_SPAWNER_WINDOW_HEIGHT, 20, HEAL_RECT_WIDTH, HEAL_RECT_HEIGHT);
+                        _HealRect = new(420f, 20, HEAL_RECT_WIDTH, HEAL_RECT_HEIGHT);
                     }
                 }
                 if (ShowReviveRect)
                 {
                     if (_ReviveRect.width <= 0 || _ReviveRect.height <= 0)
                     {
-                        _ReviveRect = new(ITEM_SPAWNER_WINDOW_HEIGHT, 20, REVIVE_RECT_WIDTH, REVIVE_RECT_HEIGHT);
+                        _ReviveRect = new(420f, 20, REVIVE_RECT_WIDTH, REVIVE_RECT_HEIGHT);
                     }
                 }
                 if (ShowCompletemissionRect)
                 {
                     if (_CompletemissionRect.width <= 0 || _CompletemissionRect.height <= 0)
                     {
-                        _CompletemissionRect = new(ITEM_SPAWNER_WINDOW_HEIGHT, 20, COMPLETEMISSION_RECT_WIDTH, COMPLETEMISSION_RECT_HEIGHT);
+                        _CompletemissionRect = new(420f, 20, COMPLETEMISSION_RECT_WIDTH, COMPLETEMISSION_RECT_HEIGHT);
                     }
                 }
                 if (ShowPrisonerGruelWindow)
@@ -1226,7 +1226,7 @@ namespace AdminHelperUI_Plus.UI
                 {
                     _BloodTypeWindow.x = _statusAdjustRect.x + _statusAdjustRect.width + WINDOW_SPACING;
                     _BloodTypeWindow.y = _windowRect.y;
-                    _BloodTypeWindow = new(_BloodTypeWindow.x, _BloodTypeWindow.y, BLOCK_TYPE_WINDOW_WIDTH, BLOCK_TYPE_WINDOW_HEIGHT);
+                    _BloodTypeWindow = new(_BloodTypeWindow.x, _BloodTypeWindow.y, BLOOD_TYPE_WINDOW_WIDTH, BLOOD_TYPE_WINDOW_HEIGHT);
                 }
                 if (ShowResetCooldownWindow)
                 {
