@@ -836,7 +836,7 @@ namespace AdminHelperUI_Plus.UI
                 // decimal point whatever the system's culture. If that text does not parse as a
                 // float, the default of 3 is used. Example: player y 10 with "2.5" gives 12.5;
                 // with empty or invalid text it gives 13.
-                if (float.TryParse(HotKeyWindows.HotKeyWindow.Hight, NumberStyles.Float, CultureInfo.InvariantCulture, out float height))
+                if (float.TryParse(HotKeyWindows.HotKeyWindow.Height, NumberStyles.Float, CultureInfo.InvariantCulture, out float height))
                 {
                     local_Position.y = local_Position.y + height;
                 }

@@ -12,7 +12,7 @@ public static class HotKeyWindow
     /// Read by AdminHelpUIMenu.Update when the build key is pressed; text that is not a number
     /// means the default of 3.
     /// </summary>
-    public static string Hight = "3";
+    public static string Height = "3";
 
     public static void Draw(int windowID)
     {
@@ -24,7 +24,7 @@ public static class HotKeyWindow
         GUILayout.Space(20);
         GUILayout.BeginHorizontal();
         Custom.CustomHeader("上移高度：");
-        Hight = CustomInput.DrawInputField("BuildHeight", "默认：3", "3", 25, 60);
+        Height = CustomInput.DrawInputField("BuildHeight", "默认：3", "3", 25, 60);
         GUILayout.EndHorizontal();
         GUILayout.FlexibleSpace();
         if (Custom.CustomButton("关闭"))
