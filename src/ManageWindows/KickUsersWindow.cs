@@ -11,10 +11,9 @@ namespace AdminHelperUI_Plus.UI.ManageWindows;
 /// </summary>
 public static class KickUsersWindow {
     /// <summary>
-    /// Despite its name, this constant holds the kick command. The trailing space separates the
-    /// command from the player name appended after it.
+    /// The trailing space separates the command from the player name appended after it.
     /// </summary>
-    private const string BAN_COMMAND = "kick ";
+    private const string KICK_COMMAND = "kick ";
 
     public static void DrawKickUsersWindow(int windowID) {
         // 检查列表是否已加载完成
@@ -56,7 +55,7 @@ public static class KickUsersWindow {
                 playerName = playerName.Trim('"', '\'');  // 清理引号
                 if(Custom.CustomButton(playerName, GUILayout.ExpandWidth(true), GUILayout.Height(25f))) {
                     // 执行踢出玩家命令
-                    Engine.Console.StunConsole.Commands.TryCommand(BAN_COMMAND + playerName, false);
+                    Engine.Console.StunConsole.Commands.TryCommand(KICK_COMMAND + playerName, false);
                 }
                 GUILayout.Space(5f);  // 列表间距
             }
