@@ -32,10 +32,9 @@ public static class BanUsersWindow
             return;
         }
         
-        var usersPerRow = 25;
         // Example: 60 users give CeilToInt(2.4) = 3 columns of 25, 25 and 10. Max keeps at least
         // one column.
-        var numColumns = Mathf.Max(1, Mathf.CeilToInt(userList.Count / (float)usersPerRow));
+        var numColumns = Mathf.Max(AdminHelpUIMenu.MIN_COLUMNS, Mathf.CeilToInt(userList.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
 
         GUILayout.BeginVertical();
         {
@@ -47,13 +46,13 @@ public static class BanUsersWindow
                     GUILayout.BeginVertical(GUILayout.Width(150));
                     {
                         GUILayout.Space(10);
-                        var startIdx = column * usersPerRow;
-                        var endIdx = Mathf.Min(startIdx + usersPerRow, userList.Count);
+                        var startIdx = column * AdminHelpUIMenu.PLAYERS_PER_COLUMN;
+                        var endIdx = Mathf.Min(startIdx + AdminHelpUIMenu.PLAYERS_PER_COLUMN, userList.Count);
                         for (var i = startIdx; i < endIdx; i++)
                         {
                             // Removes the "user:" prefix and surrounding quotes so the bare name
                             // goes into the command.
-                            var username = userList[i].Replace("user:", "");
+                            var username = userList[i].Replace(AdminHelpUIMenu.USER_PREFIX, "");
                             username = username.Trim('"', '\'');
                             if (Custom.CustomButton(username, GUILayout.ExpandWidth(true), GUILayout.Height(25)))
                             {
@@ -61,12 +60,12 @@ public static class BanUsersWindow
                                 // "bancharacter <name>".
                                 StunConsole.Commands.TryCommand(BAN_COMMAND + username, false);
                             }
-                            GUILayout.Space(5);
+                            GUILayout.Space(AdminHelpUIMenu.BUTTON_SPACING);
                         }
                     }
                     GUILayout.EndVertical();
                     if (column < numColumns - 1)
-                        GUILayout.Space(10);
+                        GUILayout.Space(AdminHelpUIMenu.COLUMN_SPACING);
                 }
             }
             GUILayout.EndHorizontal();

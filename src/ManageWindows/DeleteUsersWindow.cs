@@ -29,9 +29,8 @@ public static class DeleteUsersWindow
             return;
         }
         
-        var usersPerRow = 25;
         // Same layout as the ban window: 25 names per column, e.g. 26 users give 2 columns.
-        var numColumns = Mathf.Max(1, Mathf.CeilToInt(userList.Count / (float)usersPerRow));
+        var numColumns = Mathf.Max(AdminHelpUIMenu.MIN_COLUMNS, Mathf.CeilToInt(userList.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
 
         GUILayout.BeginVertical();
         {
@@ -43,12 +42,12 @@ public static class DeleteUsersWindow
                     GUILayout.BeginVertical(GUILayout.Width(150));
                     {
                         GUILayout.Space(10);
-                        var startIdx = column * usersPerRow;
-                        var endIdx = Mathf.Min(startIdx + usersPerRow, userList.Count);
+                        var startIdx = column * AdminHelpUIMenu.PLAYERS_PER_COLUMN;
+                        var endIdx = Mathf.Min(startIdx + AdminHelpUIMenu.PLAYERS_PER_COLUMN, userList.Count);
                         for (var i = startIdx; i < endIdx; i++)
                         {
                             // Removes the "user:" prefix and quotes, as the ban window does.
-                            var username = userList[i].Replace("user:", "");
+                            var username = userList[i].Replace(AdminHelpUIMenu.USER_PREFIX, "");
                             username = username.Trim('"', '\'');
                             if (Custom.CustomButton(username, GUILayout.ExpandWidth(true), GUILayout.Height(25)))
                             {
@@ -57,12 +56,12 @@ public static class DeleteUsersWindow
                                 MessageService.EnqueueMessage(".unbindplayer " + username);
                                 Debug.Log(".unbindplayer " + username);
                             }
-                            GUILayout.Space(5);
+                            GUILayout.Space(AdminHelpUIMenu.BUTTON_SPACING);
                         }
                     }
                     GUILayout.EndVertical();
                     if (column < numColumns - 1)
-                        GUILayout.Space(10);
+                        GUILayout.Space(AdminHelpUIMenu.COLUMN_SPACING);
                 }
             }
             GUILayout.EndHorizontal();

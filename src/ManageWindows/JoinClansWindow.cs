@@ -32,7 +32,7 @@ public static class JoinClansWindow {
 
         // Pages become side-by-side columns. For example, 51 names give Ceiling(51/25f) = 3
         // columns, holding 25, 25 and 1 names.
-        int totalPages = Math.Max(1, (int)Math.Ceiling(AdminHelpUIMenu.USERLIST.Count / 25f));
+        int totalPages = Math.Max(AdminHelpUIMenu.MIN_COLUMNS, (int)Math.Ceiling(AdminHelpUIMenu.USERLIST.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
 
         GUILayout.BeginVertical();
         GUILayout.Space(10f);
@@ -44,26 +44,26 @@ public static class JoinClansWindow {
             GUILayout.Space(10f);
 
             // 计算当前列表的范围
-            int start = i * 25;
-            int end = Math.Min(start + 25, AdminHelpUIMenu.USERLIST.Count);
+            int start = i * AdminHelpUIMenu.PLAYERS_PER_COLUMN;
+            int end = Math.Min(start + AdminHelpUIMenu.PLAYERS_PER_COLUMN, AdminHelpUIMenu.USERLIST.Count);
 
             for(int j = start; j < end; j++) {
                 // The list entries may carry a "user:" prefix and quotes. Both are stripped so the
                 // bare name goes both on the button and into the command.
-                string playerName = AdminHelpUIMenu.USERLIST[j].Replace("user:", "");
+                string playerName = AdminHelpUIMenu.USERLIST[j].Replace(AdminHelpUIMenu.USER_PREFIX, "");
                 playerName = playerName.Trim('"', '\'');  // 清理引号
                 if(Custom.CustomButton(playerName, GUILayout.ExpandWidth(true), GUILayout.Height(25f))) {
                     // 执行加入血族命令
                     Engine.Console.StunConsole.Commands.TryCommand(JOIN_COMMAND + playerName, false);
                 }
-                GUILayout.Space(5f);  // 列表间距
+                GUILayout.Space(AdminHelpUIMenu.BUTTON_SPACING);  // 列表间距
             }
 
             GUILayout.EndVertical();
 
             // 添加垂直分隔空间（除最后一列外才添加）
             if(i < totalPages - 1)
-                GUILayout.Space(10f);
+                GUILayout.Space(AdminHelpUIMenu.COLUMN_SPACING);
         }
 
         GUILayout.EndHorizontal();

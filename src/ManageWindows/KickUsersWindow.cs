@@ -33,7 +33,7 @@ public static class KickUsersWindow {
 
         // Column count is the name count divided by 25, rounded up, with a minimum of 1. For
         // example, 26 names give 2 columns.
-        int totalPages = Math.Max(1, (int)Math.Ceiling(AdminHelpUIMenu.USERLIST.Count / 25f));
+        int totalPages = Math.Max(AdminHelpUIMenu.MIN_COLUMNS, (int)Math.Ceiling(AdminHelpUIMenu.USERLIST.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
 
         GUILayout.BeginVertical();
         GUILayout.Space(10f);
@@ -45,26 +45,26 @@ public static class KickUsersWindow {
             GUILayout.Space(10f);
 
             // 计算当前列表的范围
-            int start = i * 25;
-            int end = Math.Min(start + 25, AdminHelpUIMenu.USERLIST.Count);
+            int start = i * AdminHelpUIMenu.PLAYERS_PER_COLUMN;
+            int end = Math.Min(start + AdminHelpUIMenu.PLAYERS_PER_COLUMN, AdminHelpUIMenu.USERLIST.Count);
 
             for(int j = start; j < end; j++) {
                 // The "user:" prefix and surrounding quotes are removed before the name is shown
                 // and appended to the kick command.
-                string playerName = AdminHelpUIMenu.USERLIST[j].Replace("user:", "");
+                string playerName = AdminHelpUIMenu.USERLIST[j].Replace(AdminHelpUIMenu.USER_PREFIX, "");
                 playerName = playerName.Trim('"', '\'');  // 清理引号
                 if(Custom.CustomButton(playerName, GUILayout.ExpandWidth(true), GUILayout.Height(25f))) {
                     // 执行踢出玩家命令
                     Engine.Console.StunConsole.Commands.TryCommand(KICK_COMMAND + playerName, false);
                 }
-                GUILayout.Space(5f);  // 列表间距
+                GUILayout.Space(AdminHelpUIMenu.BUTTON_SPACING);  // 列表间距
             }
 
             GUILayout.EndVertical();
 
             // 添加垂直分隔空间（除最后一列外才添加）
             if(i < totalPages - 1)
-                GUILayout.Space(10f);
+                GUILayout.Space(AdminHelpUIMenu.COLUMN_SPACING);
         }
 
         GUILayout.EndHorizontal();

@@ -27,7 +27,7 @@ public static class KillUsersWindow {
 
         // The result is at least one column. For example, 75 names give exactly 3 full columns of
         // 25.
-        int totalPages = Math.Max(1, (int)Math.Ceiling(AdminHelpUIMenu.USERLIST.Count / 25f));
+        int totalPages = Math.Max(AdminHelpUIMenu.MIN_COLUMNS, (int)Math.Ceiling(AdminHelpUIMenu.USERLIST.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
 
         GUILayout.BeginVertical();
         GUILayout.Space(10f);
@@ -39,26 +39,26 @@ public static class KillUsersWindow {
             GUILayout.Space(10f);
 
             // 计算当前列表的范围
-            int start = i * 25;
-            int end = Math.Min(start + 25, AdminHelpUIMenu.USERLIST.Count);
+            int start = i * AdminHelpUIMenu.PLAYERS_PER_COLUMN;
+            int end = Math.Min(start + AdminHelpUIMenu.PLAYERS_PER_COLUMN, AdminHelpUIMenu.USERLIST.Count);
 
             for(int j = start; j < end; j++) {
                 // The name is stripped of "user:" and quotes so the queued message carries only
                 // the bare player name.
-                string playerName = AdminHelpUIMenu.USERLIST[j].Replace("user:", "");
+                string playerName = AdminHelpUIMenu.USERLIST[j].Replace(AdminHelpUIMenu.USER_PREFIX, "");
                 playerName = playerName.Trim('"', '\'');  // 清理引号
                 if(Custom.CustomButton(playerName, GUILayout.ExpandWidth(true), GUILayout.Height(25f))) {
                     // 发送击杀命令
                     MessageService.EnqueueMessage(".killplayer " + playerName);
                 }
-                GUILayout.Space(5f);  // 列表间距
+                GUILayout.Space(AdminHelpUIMenu.BUTTON_SPACING);  // 列表间距
             }
 
             GUILayout.EndVertical();
 
             // 添加垂直分隔空间（除最后一列外才添加）
             if(i < totalPages - 1)
-                GUILayout.Space(10f);
+                GUILayout.Space(AdminHelpUIMenu.COLUMN_SPACING);
         }
 
         GUILayout.EndHorizontal();

@@ -27,7 +27,7 @@ public static class PlayerInfoWindow {
 
         // Each column holds up to 25 names. For example, 60 names make 3 columns holding 25, 25
         // and 10.
-        int totalPages = Math.Max(1, (int)Math.Ceiling(AdminHelpUIMenu.USERLIST.Count / 25f));
+        int totalPages = Math.Max(AdminHelpUIMenu.MIN_COLUMNS, (int)Math.Ceiling(AdminHelpUIMenu.USERLIST.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
 
         GUILayout.BeginVertical();
         GUILayout.Space(10f);
@@ -39,25 +39,25 @@ public static class PlayerInfoWindow {
             GUILayout.Space(10f);
 
             // 计算当前列表的范围
-            int start = i * 25;
-            int end = Math.Min(start + 25, AdminHelpUIMenu.USERLIST.Count);
+            int start = i * AdminHelpUIMenu.PLAYERS_PER_COLUMN;
+            int end = Math.Min(start + AdminHelpUIMenu.PLAYERS_PER_COLUMN, AdminHelpUIMenu.USERLIST.Count);
 
             for(int j = start; j < end; j++) {
                 // The "user:" prefix and any quotes are removed so that only the name follows
                 // ".playerinfo ".
-                string playerName = AdminHelpUIMenu.USERLIST[j].Replace("user:", "");
+                string playerName = AdminHelpUIMenu.USERLIST[j].Replace(AdminHelpUIMenu.USER_PREFIX, "");
                 playerName = playerName.Trim('"', '\'');  // 清理引号
                 if(Custom.CustomButton(playerName, GUILayout.ExpandWidth(true), GUILayout.Height(25f))) {
                     MessageService.EnqueueMessage(".playerinfo " + playerName);
                 }
-                GUILayout.Space(5f);  // 列表间距
+                GUILayout.Space(AdminHelpUIMenu.BUTTON_SPACING);  // 列表间距
             }
 
             GUILayout.EndVertical();
 
             // 添加垂直分隔空间（除最后一列外才添加）
             if(i < totalPages - 1)
-                GUILayout.Space(10f);
+                GUILayout.Space(AdminHelpUIMenu.COLUMN_SPACING);
         }
 
         GUILayout.EndHorizontal();

@@ -27,7 +27,7 @@ public static class ReviveUsersWindow
         }
         
         // Players are split into columns of 25, so 26 players give two columns and 51 give three.
-        var columns = Mathf.Max(1, Mathf.CeilToInt(users.Count / 25f));
+        var columns = Mathf.Max(AdminHelpUIMenu.MIN_COLUMNS, Mathf.CeilToInt(users.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
             
         BeginVertical();
         Space(10);
@@ -36,21 +36,21 @@ public static class ReviveUsersWindow
         {
             BeginVertical(Width(150));
             Space(10);
-            int startIndex = col * 25;
-            int endIndex = Mathf.Min(startIndex + 25, users.Count);
+            int startIndex = col * AdminHelpUIMenu.PLAYERS_PER_COLUMN;
+            int endIndex = Mathf.Min(startIndex + AdminHelpUIMenu.PLAYERS_PER_COLUMN, users.Count);
             for (int i = startIndex; i < endIndex; i++)
             {
                 // Strips the "user:" prefix and any quotes so the name can go straight into the
                 // command text.
-                string btnName = users[i].Replace("user:", "");
+                string btnName = users[i].Replace(AdminHelpUIMenu.USER_PREFIX, "");
                 btnName = btnName.Trim('"', '\'');
                 if (Custom.CustomButton(btnName, ExpandWidth(true), Height(25))) 
                     MessageService.EnqueueMessage(".revive " + btnName);
-                Space(5);
+                Space(AdminHelpUIMenu.BUTTON_SPACING);
             }
             EndVertical();
             // Spacing goes only between columns, never after the last one.
-            if (col < columns - 1) Space(10);
+            if (col < columns - 1) Space(AdminHelpUIMenu.COLUMN_SPACING);
         }
         EndHorizontal();
         

@@ -19,7 +19,7 @@ public static class SwapPlayersWindow
     static string Player1 = "", Player2 = "";
     public static void DrawSwapPlayersWindow(int windowID)
     {
-        string[] playerNames = USERLIST?.Select(user => user.Replace("user:", "").Trim('"', '\'')).ToArray() ?? [];
+        string[] playerNames = USERLIST?.Select(user => user.Replace(USER_PREFIX, "").Trim('"', '\'')).ToArray() ?? [];
 
         Space(20);
         BeginVertical(GUIContent.none, MenuTheme.BoxStyle);

@@ -37,7 +37,7 @@ public static class BreakUsersWindow
         // Columns of at most 25 names, e.g. 60 players gives ceil(2.4) = 3 columns holding 25, 25
         // and 10.
         var requiredColumns =
-            Mathf.Max(1, Mathf.CeilToInt(userList.Count / 25f)); //每列最多25行,若超出25，分页逻辑自动创建新列
+            Mathf.Max(MIN_COLUMNS, Mathf.CeilToInt(userList.Count / (float)PLAYERS_PER_COLUMN)); //每列最多25行,若超出25，分页逻辑自动创建新列
         GUILayout.BeginVertical();
 
         GUILayout.Space(10f);
@@ -46,14 +46,14 @@ public static class BreakUsersWindow
         {
             GUILayout.BeginVertical(GUILayout.Width(150));
             GUILayout.Space(10f);
-            var userStartIndex = col * 25; //起始索引跟随分页逻辑
+            var userStartIndex = col * PLAYERS_PER_COLUMN; //起始索引跟随分页逻辑
             // Clamping to Count keeps the last, partial column from indexing past the list.
-            var userEndIndex = Mathf.Min(userStartIndex + 25, userList.Count);
+            var userEndIndex = Mathf.Min(userStartIndex + PLAYERS_PER_COLUMN, userList.Count);
             for (var i = userStartIndex; i < userEndIndex; i++)
             {
                 // Entries carry a "user:" prefix and may be quoted; the stripped name is both the
                 // label and the command argument.
-                var userName = userList[i].Replace("user:", "");
+                var userName = userList[i].Replace(USER_PREFIX, "");
                 userName = userName.Trim('\"', '\''); // 去除名称两端的引号
 
                 if (Custom.CustomButton(userName,
@@ -62,12 +62,12 @@ public static class BreakUsersWindow
                     ))
                     MessageService.EnqueueMessage($".gear break {userName}");
                 
-                GUILayout.Space(5f);
+                GUILayout.Space(BUTTON_SPACING);
             }
 
             GUILayout.EndVertical();
             // Gap only between columns, never after the last one.
-            if (col < requiredColumns - 1) GUILayout.Space(10f);
+            if (col < requiredColumns - 1) GUILayout.Space(COLUMN_SPACING);
         }
 
         GUILayout.EndHorizontal();

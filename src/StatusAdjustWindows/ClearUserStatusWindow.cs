@@ -36,7 +36,7 @@ public static class ClearUserStatusWindow
 
         // At most 25 names per column, e.g. 26 players gives ceil(1.04) = 2 columns of 25 and 1.
         var requiredColumns =
-            Mathf.Max(1, Mathf.CeilToInt(userList.Count / 25f)); //每列最多25行,若超出25，分页逻辑自动创建新列
+            Mathf.Max(MIN_COLUMNS, Mathf.CeilToInt(userList.Count / (float)PLAYERS_PER_COLUMN)); //每列最多25行,若超出25，分页逻辑自动创建新列
         GUILayout.BeginVertical();
 
         GUILayout.Space(10f);
@@ -45,14 +45,14 @@ public static class ClearUserStatusWindow
         {
             GUILayout.BeginVertical(GUILayout.Width(150));
             GUILayout.Space(10f);
-            var userStartIndex = col * 25; //起始索引跟随分页逻辑
+            var userStartIndex = col * PLAYERS_PER_COLUMN; //起始索引跟随分页逻辑
             // Min against Count stops the final column from reading past the end.
-            var userEndIndex = Mathf.Min(userStartIndex + 25, userList.Count);
+            var userEndIndex = Mathf.Min(userStartIndex + PLAYERS_PER_COLUMN, userList.Count);
             for (var i = userStartIndex; i < userEndIndex; i++)
             {
                 // The name sent to the command is the prefix-stripped, quote-trimmed form, so a
                 // name containing "user:" elsewhere also loses it.
-                var userName = userList[i].Replace("user:", "");
+                var userName = userList[i].Replace(USER_PREFIX, "");
                 userName = userName.Trim('\"', '\''); // 去除名称两端的引号
 
                 if (Custom.CustomButton(userName,
@@ -61,12 +61,12 @@ public static class ClearUserStatusWindow
                     ))
                     MessageService.EnqueueMessage($".mortal {userName}");
 
-                GUILayout.Space(5f);
+                GUILayout.Space(BUTTON_SPACING);
             }
 
             GUILayout.EndVertical();
             // Spacing is added only between columns, not after the last.
-            if (col < requiredColumns - 1) GUILayout.Space(10f);
+            if (col < requiredColumns - 1) GUILayout.Space(COLUMN_SPACING);
         }
 
         GUILayout.EndHorizontal();

@@ -64,7 +64,7 @@ public static class OperateUserStatusWindow
     /// and no player is listed while the list is not loaded; the "user:" prefix and surrounding
     /// quotes are stripped the same way as in the list windows.
     /// </summary>
-    private static string[] user_list => AdminHelpUIMenu.USERLIST?.Select(user => user.Replace("user:", "").Trim('"', '\'')).ToArray() ?? [];
+    private static string[] user_list => AdminHelpUIMenu.USERLIST?.Select(user => user.Replace(AdminHelpUIMenu.USER_PREFIX, "").Trim('"', '\'')).ToArray() ?? [];
     private static readonly string[] status_list = StatusDict.Keys.ToArray();
     private static readonly string[] num_value_list = NumValueDict.Keys.ToArray();
 

@@ -32,7 +32,7 @@ public static class QuestUsersWindow
         {
             // Players are laid out in columns of 25; for example 60 players give ceil(2.4) = 3
             // columns holding 25, 25 and 10.
-            int pageCount = Mathf.Max(1, Mathf.CeilToInt(temps.Count / 25f));
+            int pageCount = Mathf.Max(AdminHelpUIMenu.MIN_COLUMNS, Mathf.CeilToInt(temps.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
             string command = "CompleteCurrentJournalQuest ";
 
             GUILayout.BeginVertical();
@@ -46,15 +46,15 @@ public static class QuestUsersWindow
                 GUILayout.BeginVertical(GUILayout.Width(150));
                 GUILayout.Space(10);
 
-                int startIndex = page * 25;
+                int startIndex = page * AdminHelpUIMenu.PLAYERS_PER_COLUMN;
                 // Clamped so the last column stops at the list end instead of indexing past it.
-                int endIndex = Mathf.Min(startIndex + 25, temps.Count);
+                int endIndex = Mathf.Min(startIndex + AdminHelpUIMenu.PLAYERS_PER_COLUMN, temps.Count);
 
                 for (int i = startIndex; i < endIndex; i++)
                 {
                     // Entries arrive as user:"name"; the prefix and quotes are removed so the bare
                     // name is both the button text and the command argument.
-                    string tempName = temps[i].Replace("user:", "");
+                    string tempName = temps[i].Replace(AdminHelpUIMenu.USER_PREFIX, "");
                     tempName = tempName.Trim('"', '\'');
                     string title = tempName;
 
@@ -66,7 +66,7 @@ public static class QuestUsersWindow
                     }
 
                     // 添加小间距
-                    GUILayout.Space(5);
+                    GUILayout.Space(AdminHelpUIMenu.BUTTON_SPACING);
                 }
 
                 GUILayout.EndVertical();
@@ -74,7 +74,7 @@ public static class QuestUsersWindow
                 if (page < pageCount - 1)
                 {
                     // 添加列与列之间的较大间距
-                    GUILayout.Space(10);
+                    GUILayout.Space(AdminHelpUIMenu.COLUMN_SPACING);
                 }
             }
 

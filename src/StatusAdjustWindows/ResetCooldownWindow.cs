@@ -30,7 +30,7 @@ public static class ResetCooldownWindow
         else
         {
             // Columns of 25 players each; 51 players give 3 columns of 25, 25 and 1.
-            int pageCount = Mathf.Max(1, Mathf.CeilToInt(temps.Count / 25f));
+            int pageCount = Mathf.Max(AdminHelpUIMenu.MIN_COLUMNS, Mathf.CeilToInt(temps.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
 
             GUILayout.BeginVertical();
 
@@ -43,15 +43,15 @@ public static class ResetCooldownWindow
                 GUILayout.BeginVertical(GUILayout.Width(150));
                 GUILayout.Space(10);
 
-                int startIndex = page * 25;
+                int startIndex = page * AdminHelpUIMenu.PLAYERS_PER_COLUMN;
                 // Clamped so the last column ends at the list end.
-                int endIndex = Mathf.Min(startIndex + 25, temps.Count);
+                int endIndex = Mathf.Min(startIndex + AdminHelpUIMenu.PLAYERS_PER_COLUMN, temps.Count);
 
                 for (int i = startIndex; i < endIndex; i++)
                 {
                     // Strips the "user:" prefix and quotes so the bare name goes into the chat
                     // command.
-                    string tempName = temps[i].Replace("user:", "");
+                    string tempName = temps[i].Replace(AdminHelpUIMenu.USER_PREFIX, "");
                     tempName = tempName.Trim('"', '\'');
                     string title = $"{tempName}";
 
@@ -62,7 +62,7 @@ public static class ResetCooldownWindow
                     }
 
                     // 添加小间距
-                    GUILayout.Space(5);
+                    GUILayout.Space(AdminHelpUIMenu.BUTTON_SPACING);
                 }
 
                 GUILayout.EndVertical();
@@ -70,7 +70,7 @@ public static class ResetCooldownWindow
                 if (page < pageCount - 1)
                 {
                     // 添加列与列之间的较大间距
-                    GUILayout.Space(10);
+                    GUILayout.Space(AdminHelpUIMenu.COLUMN_SPACING);
                 }
             }
             GUILayout.EndHorizontal();

@@ -30,7 +30,7 @@ public static class UserGodModeWindow
         {
             // 25 players per column, at least one column; for example 60 players give
             // CeilToInt(2.4) = 3 columns holding 25, 25 and 10.
-            var columns = Mathf.Max(1, Mathf.CeilToInt(users.Count / 25.0f));
+            var columns = Mathf.Max(AdminHelpUIMenu.MIN_COLUMNS, Mathf.CeilToInt(users.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
             GUILayout.BeginVertical();
             GUILayout.Space(10);
             GUILayout.BeginHorizontal();
@@ -38,25 +38,25 @@ public static class UserGodModeWindow
             {
                 GUILayout.BeginVertical(GUILayout.Width(150));
                 GUILayout.Space(10);
-                var start = col * 25;
+                var start = col * AdminHelpUIMenu.PLAYERS_PER_COLUMN;
                 // Min keeps the last column from indexing past the list end.
-                var end = Mathf.Min(start + 25, users.Count);
+                var end = Mathf.Min(start + AdminHelpUIMenu.PLAYERS_PER_COLUMN, users.Count);
                 for (var i = start; i < end; i++)
                 {
                     // List entries may carry a "user:" prefix and quotes; both are removed so the
                     // bare name goes into the command.
-                    var userName = users[i].Replace("user:", "");
+                    var userName = users[i].Replace(AdminHelpUIMenu.USER_PREFIX, "");
                     userName = userName.Trim('"', '\'');
                     if (Custom.CustomButton(userName, GUILayout.ExpandWidth(true), GUILayout.Height(25)))
                     {
                         MessageService.EnqueueMessage($".god {userName}");
                     }
-                    GUILayout.Space(5);
+                    GUILayout.Space(AdminHelpUIMenu.BUTTON_SPACING);
                 }
                 GUILayout.EndVertical();
                 if (col < columns - 1)
                 {
-                    GUILayout.Space(10);
+                    GUILayout.Space(AdminHelpUIMenu.COLUMN_SPACING);
                 }
             }
             GUILayout.EndHorizontal();

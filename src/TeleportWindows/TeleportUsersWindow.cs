@@ -33,7 +33,7 @@ namespace AdminHelperUI_Plus.UI.TeleportWindows
 
             // Up to 25 players per column, e.g. 26 players give 2 columns and 50 give 2. Max keeps
             // at least one column.
-            int columns = Mathf.Max(1, Mathf.CeilToInt(userList.Count / 25f));
+            int columns = Mathf.Max(AdminHelpUIMenu.MIN_COLUMNS, Mathf.CeilToInt(userList.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
 
             GUILayout.BeginVertical();
             GUILayout.Space(10);
@@ -44,22 +44,22 @@ namespace AdminHelperUI_Plus.UI.TeleportWindows
                 GUILayout.BeginVertical(GUILayout.Width(150));
                 GUILayout.Space(10);
 
-                int startIndex = column * 25;
+                int startIndex = column * AdminHelpUIMenu.PLAYERS_PER_COLUMN;
                 // The last column is clamped to the list length, e.g. 30 players give a second
                 // column for indices 25 to 29.
-                int endIndex = Mathf.Min(startIndex + 25, userList.Count);
+                int endIndex = Mathf.Min(startIndex + AdminHelpUIMenu.PLAYERS_PER_COLUMN, userList.Count);
 
                 for (int i = startIndex; i < endIndex; i++)
                 {
                     var info = userList[i];
                     // Only the label is stripped of the "user:" prefix and quotes. The command
                     // below gets the raw entry so its quoting is kept.
-                    string user_name = info.Replace("user:", "").Trim('"', '\'');
+                    string user_name = info.Replace(AdminHelpUIMenu.USER_PREFIX, "").Trim('"', '\'');
                     if (Custom.CustomButton(user_name, GUILayout.ExpandWidth(true), GUILayout.Height(25)))
                     {
                         StunConsole.Commands.TryCommand("Teleport " + info + " self");
                     }
-                    GUILayout.Space(5);
+                    GUILayout.Space(AdminHelpUIMenu.BUTTON_SPACING);
                 }
 
                 GUILayout.EndVertical();
@@ -67,7 +67,7 @@ namespace AdminHelperUI_Plus.UI.TeleportWindows
                 // Adds a gap between columns but none after the last one.
                 if (column < columns - 1)
                 {
-                    GUILayout.Space(10);
+                    GUILayout.Space(AdminHelpUIMenu.COLUMN_SPACING);
                 }
             }
 

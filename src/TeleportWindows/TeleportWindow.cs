@@ -87,7 +87,7 @@ namespace AdminHelperUI_Plus.UI.TeleportWindows
                 // Display names strip "user:" and double quotes only, unlike the side windows,
                 // which also strip single quotes. The array keeps the same order as USERLIST, so
                 // indexes match between the two.
-                var user_Lists = AdminHelpUIMenu.USERLIST.Select(user => user.Replace("user:", "").Trim('"')).ToArray();
+                var user_Lists = AdminHelpUIMenu.USERLIST.Select(user => user.Replace(AdminHelpUIMenu.USER_PREFIX, "").Trim('"')).ToArray();
 
                 GUILayout.BeginHorizontal();
                 GUILayout.Label("玩家1：", GUILayout.Width(55));

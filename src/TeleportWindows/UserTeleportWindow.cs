@@ -33,7 +33,7 @@ namespace AdminHelperUI_Plus.UI.TeleportWindows
 
             // 25 players per column, rounded up, e.g. 51 players give 3 columns, with at least one
             // column always drawn.
-            int columns = Mathf.Max(1, Mathf.CeilToInt(userList.Count / 25f));
+            int columns = Mathf.Max(AdminHelpUIMenu.MIN_COLUMNS, Mathf.CeilToInt(userList.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
 
             GUILayout.BeginVertical();
             GUILayout.Space(10);
@@ -44,28 +44,28 @@ namespace AdminHelperUI_Plus.UI.TeleportWindows
                 GUILayout.BeginVertical(GUILayout.Width(150));
                 GUILayout.Space(10);
 
-                int startIndex = column * 25;
+                int startIndex = column * AdminHelpUIMenu.PLAYERS_PER_COLUMN;
                 // The end index is clamped so a partial last column does not read past the list.
-                int endIndex = Mathf.Min(startIndex + 25, userList.Count);
+                int endIndex = Mathf.Min(startIndex + AdminHelpUIMenu.PLAYERS_PER_COLUMN, userList.Count);
 
                 for (int i = startIndex; i < endIndex; i++)
                 {
                     var info = userList[i];
                     // The button label drops the prefix and quotes, while the command uses the raw
                     // entry.
-                    string user_name = info.Replace("user:", "").Trim('"', '\'');
+                    string user_name = info.Replace(AdminHelpUIMenu.USER_PREFIX, "").Trim('"', '\'');
                     if (Custom.CustomButton(user_name, GUILayout.ExpandWidth(true), GUILayout.Height(25)))
                     {
                         StunConsole.Commands.TryCommand("Teleport self " + info);
                     }
-                    GUILayout.Space(5);
+                    GUILayout.Space(AdminHelpUIMenu.BUTTON_SPACING);
                 }
 
                 GUILayout.EndVertical();
 
                 if (column < columns - 1)
                 {
-                    GUILayout.Space(10);
+                    GUILayout.Space(AdminHelpUIMenu.COLUMN_SPACING);
                 }
             }
 
