@@ -11,11 +11,11 @@ public static class QuestUsersWindow
     {
         // Unlike the status window, this reads the shared list on every frame, so newly loaded
         // players show up at once.
-        var temps = AdminHelpUIMenu.USERLIST;
+        var userList = AdminHelpUIMenu.USERLIST;
 
         // An empty or missing list shows a loading notice, and only this branch calls
         // GUI.DragWindow, so the window can be moved only while it is empty.
-        if (temps == null || temps.Count == 0)
+        if (userList == null || userList.Count == 0)
         {
             GUILayout.BeginVertical();
             GUILayout.Space(30);
@@ -32,7 +32,7 @@ public static class QuestUsersWindow
         {
             // Players are laid out in columns of 25; for example 60 players give ceil(2.4) = 3
             // columns holding 25, 25 and 10.
-            int pageCount = Mathf.Max(AdminHelpUIMenu.MIN_COLUMNS, Mathf.CeilToInt(temps.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
+            int pageCount = Mathf.Max(AdminHelpUIMenu.MIN_COLUMNS, Mathf.CeilToInt(userList.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
             string command = "CompleteCurrentJournalQuest ";
 
             GUILayout.BeginVertical();
@@ -48,21 +48,20 @@ public static class QuestUsersWindow
 
                 int startIndex = page * AdminHelpUIMenu.PLAYERS_PER_COLUMN;
                 // Clamped so the last column stops at the list end instead of indexing past it.
-                int endIndex = Mathf.Min(startIndex + AdminHelpUIMenu.PLAYERS_PER_COLUMN, temps.Count);
+                int endIndex = Mathf.Min(startIndex + AdminHelpUIMenu.PLAYERS_PER_COLUMN, userList.Count);
 
                 for (int i = startIndex; i < endIndex; i++)
                 {
                     // Entries arrive as user:"name"; the prefix and quotes are removed so the bare
                     // name is both the button text and the command argument.
-                    string tempName = temps[i].Replace(AdminHelpUIMenu.USER_PREFIX, "");
-                    tempName = tempName.Trim('"', '\'');
-                    string title = tempName;
+                    string userName = userList[i].Replace(AdminHelpUIMenu.USER_PREFIX, "");
+                    userName = userName.Trim('"', '\'');
 
-                    if (Custom.CustomButton(title, GUILayout.ExpandWidth(true), GUILayout.Height(25)))
+                    if (Custom.CustomButton(userName, GUILayout.ExpandWidth(true), GUILayout.Height(25)))
                     {
                         // Runs the console command locally instead of sending chat text like the
                         // other windows.
-                        StunConsole.Commands.TryCommand(command + tempName, false);
+                        StunConsole.Commands.TryCommand(command + userName, false);
                     }
 
                     // 添加小间距

@@ -9,11 +9,11 @@ public static class SpectateUserWindow
     public static void DrawSpectateUserWindow(int windowID)
     {
         // Read every frame, so the columns follow changes to the shared list.
-        var temps = AdminHelpUIMenu.USERLIST;
+        var userList = AdminHelpUIMenu.USERLIST;
 
         // An empty or missing list shows a loading notice; the window can be dragged only in this
         // state.
-        if (temps == null || temps.Count == 0)
+        if (userList == null || userList.Count == 0)
         {
             GUILayout.BeginVertical();
             GUILayout.Space(30);
@@ -29,7 +29,7 @@ public static class SpectateUserWindow
         else
         {
             // Columns of 25 players each; 50 players give exactly 2 full columns.
-            int pageCount = Mathf.Max(AdminHelpUIMenu.MIN_COLUMNS, Mathf.CeilToInt(temps.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
+            int pageCount = Mathf.Max(AdminHelpUIMenu.MIN_COLUMNS, Mathf.CeilToInt(userList.Count / (float)AdminHelpUIMenu.PLAYERS_PER_COLUMN));
 
             GUILayout.BeginVertical();
 
@@ -43,20 +43,19 @@ public static class SpectateUserWindow
 
                 int startIndex = page * AdminHelpUIMenu.PLAYERS_PER_COLUMN;
                 // Clamped so the last column ends at the list end.
-                int endIndex = Mathf.Min(startIndex + AdminHelpUIMenu.PLAYERS_PER_COLUMN, temps.Count);
+                int endIndex = Mathf.Min(startIndex + AdminHelpUIMenu.PLAYERS_PER_COLUMN, userList.Count);
 
                 for (int i = startIndex; i < endIndex; i++)
                 {
                     // Strips the "user:" prefix and quotes so the bare name goes into the chat
                     // command.
-                    string tempName = temps[i].Replace(AdminHelpUIMenu.USER_PREFIX, "");
-                    tempName = tempName.Trim('"', '\'');
-                    string title = $"{tempName}";
+                    string userName = userList[i].Replace(AdminHelpUIMenu.USER_PREFIX, "");
+                    userName = userName.Trim('"', '\'');
 
-                    if (Custom.CustomButton(title, GUILayout.ExpandWidth(true), GUILayout.Height(25)))
+                    if (Custom.CustomButton(userName, GUILayout.ExpandWidth(true), GUILayout.Height(25)))
                     {
                         //以下是发送聊天栏文本的代码
-                        MessageService.EnqueueMessage($".spectate {tempName}");
+                        MessageService.EnqueueMessage($".spectate {userName}");
                     }
 
                     // 添加小间距
