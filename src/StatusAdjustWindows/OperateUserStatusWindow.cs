@@ -85,12 +85,12 @@ public static class OperateUserStatusWindow
         GUILayout.Label("选择玩家：");
         // Each combo box reports a height change through the callback so the window can grow or
         // shrink while the dropdown is open.
-        name = Custom.CustomComboBox("状态增强玩家", user_list, delt => AdminHelpUIMenu.Operate_user_status_window_height += delt);
+        name = Custom.CustomComboBox("状态增强玩家", user_list, deltaHeight => AdminHelpUIMenu.Operate_user_status_window_height += deltaHeight);
 
         GUILayout.Space(20);
 
         GUILayout.Label("选择要增强的状态：");
-        status = Custom.CustomComboBox("增强的状态", status_list, delt => AdminHelpUIMenu.Operate_user_status_window_height += delt);
+        status = Custom.CustomComboBox("增强的状态", status_list, deltaHeight => AdminHelpUIMenu.Operate_user_status_window_height += deltaHeight);
 
         GUILayout.Space(20);
 
@@ -119,12 +119,12 @@ public static class OperateUserStatusWindow
 
         GUILayout.BeginHorizontal();
         GUILayout.Label("选择玩家：");
-        num_name = Custom.CustomComboBox("属性增加玩家", user_list, delt => AdminHelpUIMenu.Operate_user_status_window_height += delt);
+        num_name = Custom.CustomComboBox("属性增加玩家", user_list, deltaHeight => AdminHelpUIMenu.Operate_user_status_window_height += deltaHeight);
 
         GUILayout.Space(20);
 
         GUILayout.Label("选择要增加的类型：");
-        num_value = Custom.CustomComboBox("增加的类型", num_value_list, delt => AdminHelpUIMenu.Operate_user_status_window_height += delt);
+        num_value = Custom.CustomComboBox("增加的类型", num_value_list, deltaHeight => AdminHelpUIMenu.Operate_user_status_window_height += deltaHeight);
 
         GUILayout.Space(20);
 
@@ -165,13 +165,13 @@ public static class OperateUserStatusWindow
 
         GUILayout.BeginHorizontal();
         GUILayout.Label("选择玩家：");
-        clear_name = Custom.CustomComboBox("属性清除玩家", user_list, delt => AdminHelpUIMenu.Operate_user_status_window_height += delt);
+        clear_name = Custom.CustomComboBox("属性清除玩家", user_list, deltaHeight => AdminHelpUIMenu.Operate_user_status_window_height += deltaHeight);
 
 
         GUILayout.Space(20);
 
         GUILayout.Label("选择要清除的类型：");
-        clear_type = Custom.CustomComboBox("清除的类型", num_value_list, delt => AdminHelpUIMenu.Operate_user_status_window_height += delt);
+        clear_type = Custom.CustomComboBox("清除的类型", num_value_list, deltaHeight => AdminHelpUIMenu.Operate_user_status_window_height += deltaHeight);
 
 
         GUILayout.Space(20);
@@ -215,7 +215,7 @@ public static class OperateUserStatusWindow
         GUILayout.Label("显示指定玩家的所有增强状态和属性：");
         GUILayout.Space(20);
 
-        check_user = Custom.CustomComboBox("要显示的玩家", user_list, delt => AdminHelpUIMenu.Operate_user_status_window_height += delt, labelWidth: 100);
+        check_user = Custom.CustomComboBox("要显示的玩家", user_list, deltaHeight => AdminHelpUIMenu.Operate_user_status_window_height += deltaHeight, labelWidth: 100);
 
         GUILayout.Space(20);
         if (Custom.CustomButton("显示", GUILayout.ExpandWidth(expand: false), GUILayout.Width(100), GUILayout.Height(25)))

@@ -16,8 +16,8 @@ namespace AdminHelperUI_Plus.UI.TeleportWindows
         /// Holds the selected display names between frames. During a click they are briefly
         /// overwritten with raw list entries, and the combo boxes refresh them on the next frame.
         /// </summary>
-        private static string play1;
-        private static string play2;
+        private static string player1;
+        private static string player2;
         public static void Draw(int windowID)
         {
             GUILayout.BeginVertical();
@@ -87,33 +87,33 @@ namespace AdminHelperUI_Plus.UI.TeleportWindows
                 // Display names strip "user:" and double quotes only, unlike the side windows,
                 // which also strip single quotes. The array keeps the same order as USERLIST, so
                 // indexes match between the two.
-                var user_Lists = AdminHelpUIMenu.USERLIST.Select(user => user.Replace(AdminHelpUIMenu.USER_PREFIX, "").Trim('"')).ToArray();
+                var userNames = AdminHelpUIMenu.USERLIST.Select(user => user.Replace(AdminHelpUIMenu.USER_PREFIX, "").Trim('"')).ToArray();
 
                 GUILayout.BeginHorizontal();
                 GUILayout.Label("玩家1：", GUILayout.Width(55));
-                play1 = Custom.CustomComboBox("玩家1", user_Lists, (delt) => AdminHelpUIMenu.TeleportWindowHeight += delt);
+                player1 = Custom.CustomComboBox("玩家1", userNames, (deltaHeight) => AdminHelpUIMenu.TeleportWindowHeight += deltaHeight);
                 GUILayout.EndHorizontal();
                 GUILayout.Space(10);
 
                 GUILayout.BeginHorizontal();
                 GUILayout.Label("玩家2：", GUILayout.Width(55));
-                play2 = Custom.CustomComboBox("玩家2", user_Lists, (delt) => AdminHelpUIMenu.TeleportWindowHeight += delt);
+                player2 = Custom.CustomComboBox("玩家2", userNames, (deltaHeight) => AdminHelpUIMenu.TeleportWindowHeight += deltaHeight);
                 GUILayout.EndHorizontal();
                 GUILayout.Space(10);
 
                 if (Custom.CustomButton("传送"))
                 {
-                    if (play1 != string.Empty && play2 != string.Empty)
+                    if (player1 != string.Empty && player2 != string.Empty)
                     {
                         // Maps the chosen display name back to the raw entry at the same index. If
                         // two raw entries give the same display name, IndexOf picks the first one.
-                        int play1Index = Array.IndexOf(user_Lists, play1);
-                        play1 = AdminHelpUIMenu.USERLIST[play1Index];
-                        int play2Index = Array.IndexOf(user_Lists, play2);
-                        play2 = AdminHelpUIMenu.USERLIST[play2Index];
+                        int player1Index = Array.IndexOf(userNames, player1);
+                        player1 = AdminHelpUIMenu.USERLIST[player1Index];
+                        int player2Index = Array.IndexOf(userNames, player2);
+                        player2 = AdminHelpUIMenu.USERLIST[player2Index];
                         // Teleports player 1 to player 2, using the raw entries as command
                         // arguments.
-                        StunConsole.Commands.TryCommand("Teleport " + play1 + " " + play2);
+                        StunConsole.Commands.TryCommand("Teleport " + player1 + " " + player2);
                     }
                 }
             }

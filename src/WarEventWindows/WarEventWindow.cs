@@ -50,7 +50,7 @@ namespace AdminHelperUI_Plus.UI.WarEventWindows
             Custom.CustomHeader("选择地块：", 100f);
             // The callback adds the combo box's height change to the window height so the window
             // grows while the list is open. The same pattern is used for every combo box here.
-            string gate = Custom.CustomComboBox("CloseGate", WarEvent_Position.Keys.ToArray(), (dege_Hight) => { AdminHelpUIMenu.warEventWindowHeight += dege_Hight; }, 0, 200f);
+            string gate = Custom.CustomComboBox("CloseGate", WarEvent_Position.Keys.ToArray(), (deltaHeight) => { AdminHelpUIMenu.warEventWindowHeight += deltaHeight; }, 0, 200f);
             GUILayout.EndVertical();
             GUILayout.BeginVertical();
             GUILayout.Space(30f);
@@ -72,7 +72,7 @@ namespace AdminHelperUI_Plus.UI.WarEventWindows
             Custom.CustomHeader("关闭指定地块的小怪入侵传送点：", 220f);
             GUILayout.BeginHorizontal();
             Custom.CustomHeader("选择地块：", 100f);
-            string portal = Custom.CustomComboBox("ClosePortal", WarEvent_Position.Keys.ToArray(), (dege_Hight) => { AdminHelpUIMenu.warEventWindowHeight += dege_Hight; }, 0, 200f);
+            string portal = Custom.CustomComboBox("ClosePortal", WarEvent_Position.Keys.ToArray(), (deltaHeight) => { AdminHelpUIMenu.warEventWindowHeight += deltaHeight; }, 0, 200f);
             GUILayout.Space(30f);
             if (Custom.CustomButton("关闭", GUILayout.Width(100)))
             {
@@ -89,7 +89,7 @@ namespace AdminHelperUI_Plus.UI.WarEventWindows
             Custom.CustomHeader("选择事件：", 100f);
             // Each combo box needs its own id string; two boxes sharing an id would presumably
             // share selection state.
-            string war_Level = Custom.CustomComboBox("QueueEvent", WarEventDict.Keys.ToArray(), (dege_Hight) => { AdminHelpUIMenu.warEventWindowHeight += dege_Hight; }, 0, 100f);
+            string war_Level = Custom.CustomComboBox("QueueEvent", WarEventDict.Keys.ToArray(), (deltaHeight) => { AdminHelpUIMenu.warEventWindowHeight += deltaHeight; }, 0, 100f);
             GUILayout.EndVertical();
             GUILayout.Space(20f);
             GUILayout.BeginVertical();
@@ -123,7 +123,7 @@ namespace AdminHelperUI_Plus.UI.WarEventWindows
             GUILayout.Space(20f);
             GUILayout.BeginHorizontal(GUIContent.none, MenuTheme.BoxStyle);
             Custom.CustomHeader("指定一个级别的入侵事件开启：", 220);
-            string war_Level_start = Custom.CustomComboBox("war_Level", WarEventDict.Keys.ToArray(), (dege_Hight) => { AdminHelpUIMenu.warEventWindowHeight += dege_Hight; }, 0, 100f);
+            string war_Level_start = Custom.CustomComboBox("war_Level", WarEventDict.Keys.ToArray(), (deltaHeight) => { AdminHelpUIMenu.warEventWindowHeight += deltaHeight; }, 0, 100f);
             if (Custom.CustomButton("开始", GUILayout.Width(100)))
             {
                 StunConsole.Commands.TryCommand("WarEvent_Start " + WarEventDict[war_Level_start]);
@@ -133,11 +133,11 @@ namespace AdminHelperUI_Plus.UI.WarEventWindows
             GUILayout.BeginVertical(GUIContent.none, MenuTheme.BoxStyle);
             Custom.CustomHeader("指定一个级别的入侵事件从指定的地块开启：", 290f);
             GUILayout.BeginHorizontal();
-            string war_Level_level_pos = Custom.CustomComboBox("war_Level_start", WarEventDict.Keys.ToArray(), (dege_Hight) => { AdminHelpUIMenu.warEventWindowHeight += dege_Hight; }, 0, 100f);
+            string war_Level_level_pos = Custom.CustomComboBox("war_Level_start", WarEventDict.Keys.ToArray(), (deltaHeight) => { AdminHelpUIMenu.warEventWindowHeight += deltaHeight; }, 0, 100f);
             GUILayout.Space(20f);
             // This id is the only one that uses the displayed label text, so it must stay unique
             // among the ids in this window.
-            string war_Level_pos_location = Custom.CustomComboBox("开始事件位置", WarEvent_Position.Keys.ToArray(), (dege_Hight) => { AdminHelpUIMenu.warEventWindowHeight += dege_Hight; }, 0, 200f);
+            string war_Level_pos_location = Custom.CustomComboBox("开始事件位置", WarEvent_Position.Keys.ToArray(), (deltaHeight) => { AdminHelpUIMenu.warEventWindowHeight += deltaHeight; }, 0, 200f);
             if (Custom.CustomButton("开始", GUILayout.Width(100)))
             {
                 Vector2 war_Level_position = WarEvent_Position[war_Level_pos_location];
