@@ -23,7 +23,7 @@ public static class OperateUserStatusWindow
 
     private static string num_add = "";
 
-    private static string num_value = "";
+    private static string num_type = "";
 
     private static string clear_type = "";
 
@@ -66,7 +66,7 @@ public static class OperateUserStatusWindow
     /// </summary>
     private static string[] user_list => AdminHelpUIMenu.USERLIST?.Select(user => user.Replace(AdminHelpUIMenu.USER_PREFIX, "").Trim('"', '\'')).ToArray() ?? [];
     private static readonly string[] status_list = StatusDict.Keys.ToArray();
-    private static readonly string[] num_value_list = NumValueDict.Keys.ToArray();
+    private static readonly string[] num_type_list = NumValueDict.Keys.ToArray();
 
     public static void DrawOperateUserStatusWindow(int windowID)
     {
@@ -100,11 +100,9 @@ public static class OperateUserStatusWindow
             // guards the dictionary lookup, which would throw on a missing key.
             if (name != "" && status != "")
             {
-                var status_str = StatusDict[status];
-
                 // The same command toggles the state, so a second click removes it, as the label
                 // below explains.
-                MessageService.EnqueueMessage($".boost {status_str} {name}");
+                MessageService.EnqueueMessage($".boost {StatusDict[status]} {name}");
             }
         }
         GUILayout.EndHorizontal();
@@ -124,7 +122,7 @@ public static class OperateUserStatusWindow
         GUILayout.Space(20);
 
         GUILayout.Label("选择要增加的类型：");
-        num_value = Custom.CustomComboBox("增加的类型", num_value_list, deltaHeight => AdminHelpUIMenu.Operate_user_status_window_height += deltaHeight);
+        num_type = Custom.CustomComboBox("增加的类型", num_type_list, deltaHeight => AdminHelpUIMenu.Operate_user_status_window_height += deltaHeight);
 
         GUILayout.Space(20);
 
@@ -137,13 +135,13 @@ public static class OperateUserStatusWindow
 
         if (Custom.CustomButton("应用数值调整", GUILayout.ExpandWidth(expand: true), GUILayout.Width(150), GUILayout.Height(25)))
         {
-            // The token replaces num_value itself, so the combo box may no longer show the label;
+            // The token replaces num_type itself, so the combo box may no longer show the label;
             // ContainsKey makes a second click with the token still stored send nothing.
-            if (NumValueDict.ContainsKey(num_value))
+            if (NumValueDict.ContainsKey(num_type))
             {
-                num_value = NumValueDict[num_value];
+                num_type = NumValueDict[num_type];
                 // An empty player name still sends the command, with only the stat and value.
-                MessageService.EnqueueMessage($".boost {num_value} {num_add} {num_name}");
+                MessageService.EnqueueMessage($".boost {num_type} {num_add} {num_name}");
             }
         }
 
@@ -171,7 +169,7 @@ public static class OperateUserStatusWindow
         GUILayout.Space(20);
 
         GUILayout.Label("选择要清除的类型：");
-        clear_type = Custom.CustomComboBox("清除的类型", num_value_list, deltaHeight => AdminHelpUIMenu.Operate_user_status_window_height += deltaHeight);
+        clear_type = Custom.CustomComboBox("清除的类型", num_type_list, deltaHeight => AdminHelpUIMenu.Operate_user_status_window_height += deltaHeight);
 
 
         GUILayout.Space(20);
