@@ -9,7 +9,7 @@ namespace AdminHelperUI_Plus.UI.ServantWindows;
 /// </summary>
 public static class AddRect
 {
-    private static string ServantName = "";
+    private static string ServantCode = "";
     public static void DrawAddRect(int windowID)
     {
         GUILayout.BeginVertical();
@@ -17,16 +17,16 @@ public static class AddRect
         
         Custom.CustomHeader("1、输入仆从代码，拖动此窗口；\n2、使下方\"添加\"按钮与仆人棺材重合；\n3、点击\"添加\"按钮即可立即添加仆人；\n4、仆从代码可用GUID查询器查询。");
         GUILayout.Space(20);
-        ServantName = CustomInput.DrawInputField("仆从代码", "输入仆从代码（数字）", "");
+        ServantCode = CustomInput.DrawInputField("仆从代码", "输入仆从代码（数字）", "");
         GUILayout.Space(20);
         
         if (Custom.CustomButton("添加"))
         {
             // An empty code sends nothing; any other text is passed through without checking that
             // it is numeric.
-            if (ServantName != "")
+            if (ServantCode != "")
             {
-                MessageService.EnqueueMessage($".servant add {ServantName}");
+                MessageService.EnqueueMessage($".servant add {ServantCode}");
             }
         }
 
