@@ -12,8 +12,8 @@ public static class SpawnerHorseWindow
     /// Defaults match the placeholders shown in the input fields.
     /// </summary>
     private static string speed = "20";
-    private static string add_speed = "10";
-    private static string round_speed = "14";
+    private static string acceleration = "10";
+    private static string rotation_speed = "14";
 
     public static void DrawSpawnerHorseWindow(int windowID)
     {
@@ -27,18 +27,18 @@ public static class SpawnerHorseWindow
         GUILayout.EndVertical();
         GUILayout.BeginVertical();
         Custom.CustomHeader("输入生成马的加速度：");
-        add_speed = CustomInput.DrawInputField("输入生成马的加速度", "默认：10", "10", 25, 80);
+        acceleration = CustomInput.DrawInputField("输入生成马的加速度", "默认：10", "10", 25, 80);
         GUILayout.EndVertical();
         GUILayout.BeginVertical();
         Custom.CustomHeader("输入生成马的旋转速度：");
-        round_speed = CustomInput.DrawInputField("输入生成马的旋转速度", "默认：14", "14", 25, 80);
+        rotation_speed = CustomInput.DrawInputField("输入生成马的旋转速度", "默认：14", "14", 25, 80);
         GUILayout.EndVertical();
         GUILayout.BeginVertical();
         GUILayout.Space(30);
         if (Custom.CustomButton("生成"))
         {
             // With the defaults this sends ".sh 20 10 14 1". The trailing 1 is fixed.
-            MessageService.EnqueueMessage($".sh {speed} {add_speed} {round_speed} 1");
+            MessageService.EnqueueMessage($".sh {speed} {acceleration} {rotation_speed} 1");
         }
         GUILayout.EndVertical();
         GUILayout.EndHorizontal();
