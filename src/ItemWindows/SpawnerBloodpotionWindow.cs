@@ -21,7 +21,7 @@ public static class SpawnerBloodpotionWindow
 
         // Options come from the BloodTypeData keys, and the same key is looked up again when the
         // command is built.
-        var spawner_select_bloodtype = Custom.CustomComboBox(
+        var bloodType = Custom.CustomComboBox(
             "生成的血质瓶类型", 
             BloodTypeData.bloodTypes.Keys.ToArray(), 
             deltaHeight => { AdminHelpUIMenu.spawnerBloodPotionWindowHeight += deltaHeight; }, 
@@ -32,22 +32,22 @@ public static class SpawnerBloodpotionWindow
         
         Space(20);
         Custom.CustomHeader("输入生成数量：");
-        var spawner_setter_bloodpotion_amount = CustomInput.DrawInputField("PotionCount", "输入数量", "1");
+        var countText = CustomInput.DrawInputField("PotionCount", "输入数量", "1");
         
         Space(20);
         Custom.CustomHeader("输入血质质量：");
-        var spawner_setter_bloodquality_amount = CustomInput.DrawInputField("BloodQuality", "输入质量", "100");
+        var qualityText = CustomInput.DrawInputField("BloodQuality", "输入质量", "100");
         
         Space(20);
         if (Custom.CustomButton("生成", Width(100)))
         {
             // Non-numeric count or quality sends nothing; the numbers are not range-checked here.
-            if (int.TryParse(spawner_setter_bloodpotion_amount, out int count) &&
-                int.TryParse(spawner_setter_bloodquality_amount, out int quality))
+            if (int.TryParse(countText, out int count) &&
+                int.TryParse(qualityText, out int quality))
             {
                 // The command takes its arguments as type, quality, count, which is not the order
                 // of the input fields.
-                API.MessageService.EnqueueMessage($".bp {BloodTypeData.bloodTypes[spawner_select_bloodtype]} {quality} {count}");
+                API.MessageService.EnqueueMessage($".bp {BloodTypeData.bloodTypes[bloodType]} {quality} {count}");
                 
             }
         }
