@@ -24,8 +24,7 @@ public static class PlayerPosition
         if (!em.HasComponent<LocalToWorld>(character)) return Vector3.zero;
 
         LocalToWorld l2w = em.GetComponentData<LocalToWorld>(character);
-        float3 localPosition = l2w.Position;
-        return localPosition;
+        return l2w.Position;
     }
 }
 
@@ -140,10 +139,10 @@ public static class GUILayoutScrollAPI
         _current.Offset = Mathf.Clamp(_current.Offset, 0, maxOffset);
 
         // Thumb height proportional to content
-        float barH = (viewH / contentH);
+        float visibleRatio = viewH / contentH;
 
         // A view of 200 over content of 800 gives a 50-pixel thumb.
-        float thumbHeight = viewH * barH;
+        float thumbHeight = viewH * visibleRatio;
 
         // Thumb position
         float norm = _current.Offset / maxOffset;
