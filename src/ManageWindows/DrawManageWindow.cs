@@ -59,7 +59,7 @@ public static class DrawManageWindow {
             // 数字转换
             if(int.TryParse(hours, out int parsedValue) && parsedValue > 0 && parsedValue < 13) {
                 // 跳过时间
-                Engine.Console.StunConsole.Commands.TryCommand("AddTime " + hours, false);
+                StunConsole.Commands.TryCommand("AddTime " + hours, false);
             }
         }
         // 自定义小时输入框
@@ -94,7 +94,7 @@ public static class DrawManageWindow {
         if(Custom.CustomButton("离开现有血族")) {
             // The trailing space is kept so the command has the same shape as the others. No
             // target name is appended, so it applies to the admin's own clan.
-            Engine.Console.StunConsole.Commands.TryCommand("ClanLeave ", false);
+            StunConsole.Commands.TryCommand("ClanLeave ", false);
         }
 
         GUILayout.Space(10);

@@ -54,7 +54,7 @@ public static class JoinClansWindow {
                 playerName = playerName.Trim('"', '\'');  // 清理引号
                 if(Custom.CustomButton(playerName, GUILayout.ExpandWidth(true), GUILayout.Height(25f))) {
                     // 执行加入血族命令
-                    Engine.Console.StunConsole.Commands.TryCommand(JOIN_COMMAND + playerName, false);
+                    StunConsole.Commands.TryCommand(JOIN_COMMAND + playerName, false);
                 }
                 GUILayout.Space(AdminHelpUIMenu.BUTTON_SPACING);  // 列表间距
             }

@@ -55,7 +55,7 @@ public static class KickUsersWindow {
                 playerName = playerName.Trim('"', '\'');  // 清理引号
                 if(Custom.CustomButton(playerName, GUILayout.ExpandWidth(true), GUILayout.Height(25f))) {
                     // 执行踢出玩家命令
-                    Engine.Console.StunConsole.Commands.TryCommand(KICK_COMMAND + playerName, false);
+                    StunConsole.Commands.TryCommand(KICK_COMMAND + playerName, false);
                 }
                 GUILayout.Space(AdminHelpUIMenu.BUTTON_SPACING);  // 列表间距
             }
